@@ -596,7 +596,7 @@ namespace MiniPlusC_
                                         line = reader.ReadLine();
                                         while (line != "----------------------------------------------------------------")
                                         {
-                                            if (!reader.EndOfStream)
+                                            if (line != null)
                                             {
                                                 Array.Clear(lineItems, 0, lineItems.Length);
                                                 lineItems = line.Split("\t");

@@ -1,0 +1,153 @@
+using MiniPlusC_;
+using ZedGraph;
+using static MiniPlus.Tests.Ui;
+
+namespace MiniPlus.Tests
+{
+    public class DataLoggerTests
+    {
+        public DataLoggerTests()
+        {
+            Globals.useMiniUnits = true;
+            Globals.accelUnit = "g";
+            Globals.metric = true;
+            Globals.languages.CurrLanguage = AvailableLanguages.LANG_ID_ENGLISH;
+            Globals.SaveSettings();
+        }
+
+        private static frmMain Open(Ui ui, string path)
+        {
+            var main = new frmMain();
+            ui.File(path);
+            Click(main, "btnOpen_Click");
+            return main;
+        }
+
+        private static string Text(frmMain main, string control) => Field<Control>(main, control).Text;
+
+        [Fact]
+        public void OpenShowsTheTestsOfAMinFile() => Run(ui =>
+        {
+            var main = Open(ui, Data("two-tests.MIN"));
+
+            Assert.Empty(ui.Messages);
+            Assert.Equal("10234", Text(main, "txtSerial"));
+            Assert.Equal(new[] { "Test 1: 05/12/2026 09:15:02", "Test 2: 06/12/2026 14:40:30" }, Field<ComboBox>(main, "cbTests").Items.Cast<string>());
+            Assert.Equal("AB12CDE", Text(main, "txtVehReg"));
+            Assert.Equal("Light Vehicle", Text(main, "txtVehType"));
+            Assert.Equal("0.70 g", Text(main, "txtMaxDecel"));
+            Assert.Equal("48.20 km/h", Text(main, "txtSpeed"));
+            Assert.Equal("0.21 m right", Text(main, "txtSideShift"));
+            Assert.Equal(5, Field<DataGridView>(main, "dgvTable").Rows.Count);
+            Assert.True(Field<Button>(main, "btnSave").Enabled);
+        });
+
+        [Theory]
+        [InlineData("bad.MIN", "Not a MIN file\n", "does not contain a valid Mini+ data file signature")]
+        [InlineData("cut.MIN", "MIN file format version\t1.60\nSoftware version\t3.05\n", "contains invalid data")]
+        [InlineData("tests.txt", "MIN file format version\t1.60\n", "does not contain a valid Mini+ data file signature")]
+        public void OpenRejectsWhatIsNotAMinFile(string name, string content, string message) => Run(ui =>
+        {
+            string path = TempFile(name);
+            System.IO.File.WriteAllText(path, content);
+
+            var main = Open(ui, path);
+
+            Assert.Contains(message, Assert.Single(ui.Messages));
+            Assert.False(Field<Button>(main, "btnSave").Enabled);
+        });
+
+        [Fact]
+        public void TheComboShowsTheSecondTestWithAllItsSamples() => Run(ui =>
+        {
+            var main = Open(ui, Data("two-tests.MIN"));
+
+            Field<ComboBox>(main, "cbTests").SelectedIndex = 1;
+
+            Assert.Equal("XY34ZZZ", Text(main, "txtVehReg"));
+            Assert.Equal("Heavy Vehicle", Text(main, "txtVehType"));
+            Assert.Equal("MFDD", Text(main, "txtCalMethod"));
+            Assert.Contains("06/12/2026 14:40:30", Field<ZedGraphControl>(main, "zgGraph").GraphPane.Title.Text);
+            // The file holds six samples for this last test: six rows, and five line segments.
+            var table = Field<DataGridView>(main, "dgvTable");
+            Assert.Equal(6, table.Rows.Count);
+            Assert.Equal(1.2, (double)table.Rows[5].Cells[1].Value, 3);
+            Assert.Equal(5, Field<ZedGraphControl>(main, "zgGraph").GraphPane.CurveList.Count);
+        });
+
+        [Fact]
+        public void SaveAsAndExportWriteWhatWasLoaded() => Run(ui =>
+        {
+            var main = Open(ui, Data("two-tests.MIN"));
+            var loaded = Field<List<List<string>>>(main, "testList").Select(l => l.ToList()).ToList();
+            string saved = TempFile("saved.MIN"), exported = TempFile("exported.XLS");
+
+            ui.File(saved);
+            Click(main, "btnSave_Click");
+            ui.File(exported);
+            Click(main, "btnExport_Click");
+            var reopened = Open(ui, saved);
+
+            Assert.Equal(System.IO.File.ReadAllText(saved), System.IO.File.ReadAllText(exported));
+            Assert.Equal(loaded, Field<List<List<string>>>(reopened, "testList"));
+            Assert.Empty(ui.Messages);
+        });
+
+        [Fact]
+        public void SettingsChangeUnitsAndLanguageAndAreSaved() => Run(ui =>
+        {
+            var main = Open(ui, Data("two-tests.MIN"));
+            try
+            {
+                ui.Form<frmSettings>(settings =>
+                {
+                    Field<RadioButton>(settings, "rbCustomUnits").Checked = true;
+                    Field<ComboBox>(settings, "cbAccelUnit").SelectedIndex = 1;
+                    Field<ComboBox>(settings, "cbImperialMetric").SelectedIndex = 1;
+                    Field<ComboBox>(settings, "cbLanguage").SelectedIndex = 1;
+                    Field<Button>(settings, "btnOK").PerformClick();
+                });
+                Click(main, "btnSettings_Click");
+
+                Assert.Equal("Ouvrir", Text(main, "btnOpen"));
+                Assert.Equal("6.88 m/s²", Text(main, "txtMaxDecel"));
+                Assert.Equal("29.95 mph", Text(main, "txtSpeed"));
+
+                Globals.useMiniUnits = true;
+                Globals.accelUnit = "g";
+                Globals.metric = true;
+                Globals.languages.CurrLanguage = AvailableLanguages.LANG_ID_ENGLISH;
+                Globals.LoadSettings();
+
+                Assert.False(Globals.useMiniUnits);
+                Assert.Equal("m/s²", Globals.accelUnit);
+                Assert.False(Globals.metric);
+                Assert.Equal(AvailableLanguages.LANG_ID_FRENCH, Globals.languages.CurrLanguage);
+            }
+            finally
+            {
+                Globals.useMiniUnits = true;
+                Globals.accelUnit = "g";
+                Globals.metric = true;
+                Globals.languages.CurrLanguage = AvailableLanguages.LANG_ID_ENGLISH;
+                Globals.SaveSettings();
+            }
+        });
+
+        [Fact]
+        public void AboutShowsTheVersion() => Run(ui =>
+        {
+            var main = new frmMain();
+            string version = null;
+            ui.Form<frmAbout>(about =>
+            {
+                version = Field<System.Windows.Forms.Label>(about, "lblVersion").Text;
+                Field<Button>(about, "btnOK").PerformClick();
+            });
+
+            Click(main, "btnAbout_Click");
+
+            Assert.Equal("v3.05", version);
+        });
+    }
+}
