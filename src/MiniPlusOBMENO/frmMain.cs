@@ -1,7 +1,5 @@
 using MiniPlusOBMENO.Properties;
 using MQTTnet;
-using MQTTnet.Formatter;
-using MQTTnet.Server;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
