@@ -283,7 +283,7 @@ namespace MiniPlusC_
                     // to the test list.
                     if (connectionPort.IsOpen)
                     {
-                        connectionPort.ReadExisting();
+                        connectionPort.DiscardInBuffer();
                         if (rbBluetooth.Checked)
                         {
                             Thread.Sleep(1000);
@@ -404,7 +404,7 @@ namespace MiniPlusC_
                         string date = "";
                         // The grid is only filled through BeginInvoke, which relies on this method
                         // running off the UI thread, as started from btnNext_Click.
-                        if (dgvTests.InvokeRequired)
+                        if (tabDlWiz.InvokeRequired)
                         {
                             dgvTests.BeginInvoke((Action)(() =>
                             {
@@ -485,7 +485,7 @@ namespace MiniPlusC_
             try
             {
                 // Clear receiving buffer
-                connectionPort.ReadExisting();
+                connectionPort.DiscardInBuffer();
                 // Send string command to device to download tests
                 connectionPort.BaseStream.Write(Encoding.UTF8.GetBytes(handshakeDataLog_Str), 0, handshakeDataLog_Str.Length);
                 testResults.Clear();
@@ -509,7 +509,7 @@ namespace MiniPlusC_
                 connectionPort.BaseStream.Write(Encoding.UTF8.GetBytes("\r"), 0, 1);
 
                 // Show total number of tests being downloaded
-                if (txtTestNo.InvokeRequired)
+                if (tabDlWiz.InvokeRequired)
                 {
                     txtTestNo.BeginInvoke((Action)(() =>
                     {
@@ -564,7 +564,7 @@ namespace MiniPlusC_
                         // save test serial no here
                         if (responseNo == 3)
                         {
-                            if (txtSerial.InvokeRequired)
+                            if (tabDlWiz.InvokeRequired)
                             {
                                 txtSerial.BeginInvoke((Action)(() =>
                                 {

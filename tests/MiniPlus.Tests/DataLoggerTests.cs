@@ -106,6 +106,7 @@ namespace MiniPlus.Tests
                     Field<ComboBox>(settings, "cbImperialMetric").SelectedIndex = 1;
                     Field<ComboBox>(settings, "cbLanguage").SelectedIndex = 1;
                     Field<Button>(settings, "btnOK").PerformClick();
+                    return true;
                 });
                 Click(main, "btnSettings_Click");
 
@@ -143,6 +144,7 @@ namespace MiniPlus.Tests
             {
                 version = Field<System.Windows.Forms.Label>(about, "lblVersion").Text;
                 Field<Button>(about, "btnOK").PerformClick();
+                return true;
             });
 
             Click(main, "btnAbout_Click");

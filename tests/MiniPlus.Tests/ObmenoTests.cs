@@ -133,6 +133,7 @@ namespace MiniPlus.Tests
                 {
                     Field<ComboBox>(settings, "cbLanguage").SelectedIndex = 2;
                     Field<Button>(settings, "btnOK").PerformClick();
+                    return true;
                 });
                 Click(main, "btnSettings_Click");
 

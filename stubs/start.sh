@@ -1,0 +1,24 @@
+#!/usr/bin/env bash
+# Starts one of the programs with its stand-ins beside it:
+#   bash stubs/start.sh datalogger     the Data Logger
+#   bash stubs/start.sh obmeno         the OBMENO Interface
+# The device simulator (stubs/device) answers on COM1 in the program's folder, or on the port
+# named by DEVICE_PORT; DEVICE_TESTS names another tests file.
+set -euo pipefail
+root=$(cd "$(dirname "$0")/.." && pwd)
+case "${1:-}" in
+    datalogger) project=MiniPlusC_ ;;
+    obmeno) project=MiniPlusOBMENO ;;
+    *) echo "usage: $0 datalogger|obmeno" >&2; exit 2 ;;
+esac
+
+dotnet build "$root/MiniPlus.sln" -nologo -v quiet
+gcc -shared -fPIC -o "$root/stubs/device/ttyshim.so" "$root/stubs/device/ttyshim.c" -ldl
+app="$root/src/$project/bin/Debug/net48"
+
+python3 "$root/stubs/device/simulator.py" --dir "$app" --port "${DEVICE_PORT:-COM1}" \
+    --tests "${DEVICE_TESTS:-$root/stubs/device/tests.json}" &
+trap 'kill $!' EXIT
+
+cd "$app"
+LD_PRELOAD="$root/stubs/device/ttyshim.so" mono "$project.exe"
