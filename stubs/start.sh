@@ -1,11 +1,12 @@
 #!/usr/bin/env bash
-# Starts one of the programs with its stand-ins beside it:
+# Starts one of the programs with its stand-ins beside it (see stubs/standins.sh and the README):
 #   bash stubs/start.sh datalogger     the Data Logger
-#   bash stubs/start.sh obmeno         the OBMENO Interface
+#   bash stubs/start.sh obmeno         the OBMENO Interface, with the OBMENO broker
 # The device simulator (stubs/device) answers on COM1 in the program's folder, or on the port
 # named by DEVICE_PORT; DEVICE_TESTS names another tests file.
 set -euo pipefail
 root=$(cd "$(dirname "$0")/.." && pwd)
+. "$root/stubs/standins.sh"
 case "${1:-}" in
     datalogger) project=MiniPlusC_ ;;
     obmeno) project=MiniPlusOBMENO ;;
@@ -18,7 +19,18 @@ app="$root/src/$project/bin/Debug/net48"
 
 python3 "$root/stubs/device/simulator.py" --dir "$app" --port "${DEVICE_PORT:-COM1}" \
     --tests "${DEVICE_TESTS:-$root/stubs/device/tests.json}" &
-trap 'kill $!' EXIT
+device=$!
+trap 'kill $device' EXIT
 
 cd "$app"
-LD_PRELOAD="$root/stubs/device/ttyshim.so" mono "$project.exe"
+export LD_PRELOAD="$root/stubs/device/ttyshim.so"
+case "$1" in
+    datalogger)
+        mono MiniPlusC_.exe ;;
+    obmeno)
+        start_obmeno_broker "$app"
+        trust_standin_ca
+        # The certs\ paths in the code resolve under Mono with MONO_IOMAP; the internet check
+        # pings google.com, which answers here.
+        MONO_IOMAP=all with_hosts_here google.com mono MiniPlusOBMENO.exe ;;
+esac

@@ -1,7 +1,14 @@
 #!/usr/bin/env bash
-# Builds and runs all tests under Xvfb. The device tests start the simulator of stubs/device
+# Builds and runs all tests under Xvfb, with the stand-ins they need (stubs/standins.sh): the
+# OBMENO broker, with the site's certs folder beside the test assembly and the test CA trusted
+# for the tests' HOME (tests/MiniPlus.Tests/test.runsettings), and google.com answering on this
+# machine for the internet check. The device tests start the simulator of stubs/device
 # themselves; Mono's SerialPort needs the modem-line shim preloaded to open its pseudo-terminal.
 set -euo pipefail
 cd "$(dirname "$0")/.."
+. stubs/standins.sh
 gcc -shared -fPIC -o stubs/device/ttyshim.so stubs/device/ttyshim.c -ldl
-LD_PRELOAD="$PWD/stubs/device/ttyshim.so" xvfb-run -a dotnet test MiniPlus.sln
+start_obmeno_broker tests/MiniPlus.Tests/bin/Debug/net48
+trust_standin_ca /tmp/miniplus-tests-home
+export LD_PRELOAD="$PWD/stubs/device/ttyshim.so" MONO_IOMAP=all
+with_hosts_here google.com xvfb-run -a dotnet test MiniPlus.sln

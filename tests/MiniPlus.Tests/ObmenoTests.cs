@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using MiniPlusOBMENO;
 using static MiniPlus.Tests.Ui;
 
@@ -146,6 +147,88 @@ namespace MiniPlus.Tests
             {
                 Globals.languages.CurrLanguage = AvailableLanguages.LANG_ID_ENGLISH;
                 Globals.SaveSettings();
+            }
+        });
+
+        /// <summary>
+        /// The certs folder, where the program looks for it: BaseDirectory + "certs". tests/run.sh
+        /// writes it beside the test assembly; the test host's base directory, unlike a started
+        /// program's, has no trailing separator.
+        /// </summary>
+        private static string Certs()
+        {
+            string certs = AppDomain.CurrentDomain.BaseDirectory + "certs";
+            Directory.CreateDirectory(certs);
+            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "certs")))
+                File.Copy(file, Path.Combine(certs, Path.GetFileName(file)), true);
+            return certs;
+        }
+
+        /// <summary>The OBMENO back office's stand-in (stubs/obmeno/backoffice.sh), on the local broker.</summary>
+        private static Process BackOffice(string arguments) => Process.Start(new ProcessStartInfo(
+            "bash", $"\"{Repository("stubs", "obmeno", "backoffice.sh")}\" {arguments}")
+        { UseShellExecute = false, RedirectStandardOutput = true });
+
+        [Fact]
+        public void ConnectListsTheOpenWorkOrdersOfTheVehicleAndPublishesTheResult() => Run(ui =>
+        {
+            Certs();
+            var results = BackOffice("results -C 1 -W 30");
+            var main = Loaded(("AB12CDE", "0.701", "01", "1"), ("AB12CDE", "0.455", "00", "1"));
+            Mark(main, 0, "rbServiceTest");
+            Mark(main, 1, "rbParkingBrake");
+            var listed = new List<string>();
+            bool sent = false;
+            ui.Form<frmOBMENO>(dialog =>
+            {
+                var orders = Field<ComboBox>(dialog, "cbWorkOrders");
+                if (!sent)
+                {
+                    foreach (string order in new[] { "AB12CDE 101", "AB12CDE 102 complete", "XY34ZZZ 201", "AB12CDE 103 Open" })
+                        BackOffice("send " + order).WaitForExit();
+                    sent = true;
+                }
+                // Orders come in the order sent: with the last one listed, all have been read.
+                if (!orders.Items.Contains("103"))
+                    return false;
+                listed.AddRange(orders.Items.Cast<string>());
+                orders.SelectedIndex = 0;
+                Click(dialog, "btnPublish_Click");
+                return true;
+            });
+
+            Click(main, "btnConnOBMENO_Click");
+            Pump(() => results.HasExited);
+
+            Assert.Equal(new[] { "101", "103" }, listed);
+            Assert.Equal("{\"siteNumber\":\"4711\",\"testNumber\":\"101\",\"brakeTestResult\":{\"serviceBrakeTestType\":\"DECELEROMETER\","
+                + "\"serviceBrakeEfficiency\":70.1,\"parkingBrakeTestType\":\"DECELEROMETER\",\"parkingBrakeEfficiency\":45.5}}",
+                results.StandardOutput.ReadToEnd().Trim());
+            Assert.Equal(new[] { "Test number 101 has been successfully published to the OBMENO." }, ui.Messages);
+        });
+
+        [Fact]
+        public void ConnectSaysSoAndShowsNoDialogWhenTheBrokerIsDown() => Run(ui =>
+        {
+            string properties = Path.Combine(Certs(), "obmeno.properties");
+            var lines = File.ReadAllLines(properties);
+            try
+            {
+                // Another address of this machine, where no broker listens.
+                File.WriteAllLines(properties, new[] { "host=127.0.0.2" }.Concat(lines.Skip(1)));
+                var main = Loaded(("AB12CDE", "0.701", "01", "1"), ("AB12CDE", "0.455", "00", "1"));
+                Mark(main, 0, "rbServiceTest");
+                Mark(main, 1, "rbParkingBrake");
+
+                Click(main, "btnConnOBMENO_Click");
+                Pump(() => ui.Messages.Count > 0, 10);
+
+                Assert.Equal(new[] { "Could not connect to the OBMENO server." }, ui.Messages);
+                Assert.DoesNotContain(ui.Shown, form => form is frmOBMENO);
+            }
+            finally
+            {
+                File.WriteAllLines(properties, lines);
             }
         });
     }

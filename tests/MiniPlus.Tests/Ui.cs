@@ -1,3 +1,4 @@
+using System.Collections.Concurrent;
 using System.Reflection;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -5,7 +6,7 @@ using System.Reflection;
 namespace MiniPlus.Tests
 {
     /// <summary>
-    /// Runs a test body on an STA thread of its own and answers, in order, the modal dialogs that
+    /// Runs a test body on the tests' UI thread and answers, in order, the modal dialogs that
     /// the program's handlers open: message boxes, file dialogs and the program's own forms.
     /// </summary>
     internal sealed class Ui
@@ -19,10 +20,33 @@ namespace MiniPlus.Tests
         /// <summary>The texts of the message boxes shown, in order.</summary>
         public List<string> Messages { get; } = new List<string>();
 
+        /// <summary>The modal forms shown, in order.</summary>
+        public List<Form> Shown { get; } = new List<Form>();
+
+        /// <summary>
+        /// All tests' windows live on this one thread, as the programs' do on theirs: Mono's
+        /// WinForms context posts to the first thread that made a control.
+        /// </summary>
+        private static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+        private static readonly Thread uiThread = StartUiThread();
+
+        private static Thread StartUiThread()
+        {
+            var thread = new Thread(() =>
+            {
+                foreach (var action in work.GetConsumingEnumerable())
+                    action();
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            return thread;
+        }
+
         public static void Run(Action<Ui> body)
         {
             var ui = new Ui();
-            var thread = new Thread(() =>
+            var done = new ManualResetEventSlim();
+            work.Add(() =>
             {
                 var timer = new System.Windows.Forms.Timer { Interval = 100 };
                 timer.Tick += (s, e) => ui.Tick();
@@ -30,10 +54,9 @@ namespace MiniPlus.Tests
                 try { body(ui); }
                 catch (Exception ex) { ui.failure = ex; }
                 timer.Dispose();
+                done.Set();
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            if (!thread.Join(TimeSpan.FromMinutes(1)))
+            if (!done.Wait(TimeSpan.FromMinutes(1)))
                 throw new TimeoutException("the test's window thread did not finish");
             if (ui.failure != null)
                 throw new TargetInvocationException(ui.failure.Message, ui.failure);
@@ -71,11 +94,12 @@ namespace MiniPlus.Tests
 
         private void Tick()
         {
-            // Only this test's forms: a form of another thread is another test's.
-            var top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && !f.InvokeRequired);
+            var top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
             if (top == null || busy.Contains(top)) return;
             if (top != seen) { seen = top; seenTicks = 0; }
             seenTicks++;
+            if (seenTicks == 1)
+                Shown.Add(top);
             if (seenTicks == 1 && top.GetType().Name == "MessageBoxForm")
                 Messages.Add((string)Field(top, "msgbox_text"));
             // The answer runs from the message loop, not inside this tick: Mono fires no timer
@@ -101,6 +125,17 @@ namespace MiniPlus.Tests
                     busy.Remove(top);
                 }
             }));
+        }
+
+        /// <summary>Handles this thread's messages until the condition holds or time runs out.</summary>
+        public static void Pump(Func<bool> until, int seconds = 30)
+        {
+            var end = DateTime.Now.AddSeconds(seconds);
+            while (!until() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
         }
 
         public static object Field(object target, string name) =>

@@ -1,0 +1,67 @@
+# Stand-ins for the hosts the programs talk to, shared by stubs/start.sh and tests/run.sh (sourced,
+# not run). Their certificates, settings and logs live in $STANDINS.
+STANDINS=${STANDINS:-/tmp/miniplus-standins}
+OBMENO_SITE=4711
+OBMENO_PREFIX=obmeno
+
+# A certificate signed by the stand-ins' own test CA (made once), for a name and subjectAltName.
+standin_cert() {
+    mkdir -p "$STANDINS" && chmod 755 "$STANDINS"
+    if [ ! -f "$STANDINS/ca.crt" ]; then
+        openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=MiniPlus stand-in CA" \
+            -keyout "$STANDINS/ca.key" -out "$STANDINS/ca.crt" 2>/dev/null
+    fi
+    if [ ! -f "$STANDINS/$1.crt" ]; then
+        openssl req -newkey rsa:2048 -nodes -subj "/CN=$1" -keyout "$STANDINS/$1.key" \
+            -out "$STANDINS/$1.csr" 2>/dev/null
+        openssl x509 -req -days 3650 -in "$STANDINS/$1.csr" -CA "$STANDINS/ca.crt" \
+            -CAkey "$STANDINS/ca.key" -CAcreateserial -extfile <(echo "subjectAltName=$2") \
+            -out "$STANDINS/$1.crt" 2>/dev/null
+        chmod 644 "$STANDINS/$1.key"    # mosquitto reads its key after dropping to its own user
+    fi
+}
+
+# Mono trusts the test CA for the user whose HOME is given (default: this one).
+trust_standin_ca() {
+    HOME=${1:-$HOME} cert-sync --quiet --user "$STANDINS/ca.crt"
+}
+
+# The OBMENO broker: mosquitto on port 8883 of this machine with TLS, requiring a client
+# certificate from the test CA. The site's certs folder (a 7-line .properties file and the PEM
+# certificate and key) is written into the program folder given.
+start_obmeno_broker() {
+    standin_cert obmeno-broker "DNS:localhost,IP:127.0.0.1"
+    standin_cert "$OBMENO_SITE" "DNS:site-$OBMENO_SITE"
+    standin_cert backoffice "DNS:backoffice"
+    cat > "$STANDINS/mosquitto.conf" <<CONF
+pid_file $STANDINS/mosquitto.pid
+log_dest file $STANDINS/mosquitto.log
+listener 8883 localhost
+cafile $STANDINS/ca.crt
+certfile $STANDINS/obmeno-broker.crt
+keyfile $STANDINS/obmeno-broker.key
+require_certificate true
+use_identity_as_username true
+tls_version tlsv1.2
+CONF
+    if ! { [ -f "$STANDINS/mosquitto.pid" ] && kill -0 "$(cat "$STANDINS/mosquitto.pid")" 2>/dev/null; }; then
+        # mosquitto writes these after dropping to its own user.
+        touch "$STANDINS/mosquitto.log" "$STANDINS/mosquitto.pid"
+        chmod 666 "$STANDINS/mosquitto.log" "$STANDINS/mosquitto.pid"
+        mosquitto -d -c "$STANDINS/mosquitto.conf"
+        for _ in $(seq 50); do (echo > /dev/tcp/127.0.0.1/8883) 2>/dev/null && break; sleep 0.1; done
+    fi
+    mkdir -p "$1/certs"
+    cp "$STANDINS/$OBMENO_SITE.crt" "$STANDINS/$OBMENO_SITE.key" "$1/certs/"
+    printf '%s\n' "host=localhost" "clientId=$OBMENO_SITE" "certificate=$OBMENO_SITE.crt" \
+        "key=$OBMENO_SITE.key" "site=$OBMENO_SITE" "topicPrefix=$OBMENO_PREFIX" \
+        "environment=stand-in" > "$1/certs/obmeno.properties"
+}
+
+# Runs a command with the names given mapped to 127.0.0.1, for that run only: in a mount
+# namespace of its own, a copy of /etc/hosts is mounted over it.
+with_hosts_here() {
+    local names=$1; shift
+    { cat /etc/hosts; echo "127.0.0.1 $names"; } > "$STANDINS/hosts"
+    unshare -m sh -c 'mount --bind "$0" /etc/hosts && exec "$@"' "$STANDINS/hosts" "$@"
+}
