@@ -1,6 +1,7 @@
 # Stand-ins for the hosts the programs talk to, shared by stubs/start.sh and tests/run.sh (sourced,
 # not run). Their certificates, settings and logs live in $STANDINS.
-STANDINS=${STANDINS:-/tmp/miniplus-standins}
+export STANDINS=${STANDINS:-/tmp/miniplus-standins}
+STUBS=$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)
 OBMENO_SITE=4711
 OBMENO_PREFIX=obmeno
 
@@ -56,6 +57,21 @@ CONF
     printf '%s\n' "host=localhost" "clientId=$OBMENO_SITE" "certificate=$OBMENO_SITE.crt" \
         "key=$OBMENO_SITE.key" "site=$OBMENO_SITE" "topicPrefix=$OBMENO_PREFIX" \
         "environment=stand-in" > "$1/certs/obmeno.properties"
+}
+
+# The vendor's version web service (stubs/version-service) on port 443 of this machine, with a
+# certificate for api.vendor.example, answering from the version table given (read on every
+# request). A service started before is stopped first.
+start_version_service() {
+    standin_cert api.vendor.example "DNS:api.vendor.example"
+    if [ -f "$STANDINS/version-service.pid" ] && kill "$(cat "$STANDINS/version-service.pid")" 2>/dev/null; then
+        while kill -0 "$(cat "$STANDINS/version-service.pid")" 2>/dev/null; do sleep 0.1; done
+    fi
+    python3 "$STUBS/version-service/service.py" --cert "$STANDINS/api.vendor.example.crt" \
+        --key "$STANDINS/api.vendor.example.key" --table "$1" --log "$STANDINS/version-service.log" \
+        < /dev/null >> "$STANDINS/version-service.out" 2>&1 &
+    echo $! > "$STANDINS/version-service.pid"
+    for _ in $(seq 50); do (echo > /dev/tcp/127.0.0.1/443) 2>/dev/null && break; sleep 0.1; done
 }
 
 # Runs a command with the names given mapped to 127.0.0.1, for that run only: in a mount

@@ -151,5 +151,30 @@ namespace MiniPlus.Tests
 
             Assert.Equal("v3.05", version);
         });
+
+        [Fact]
+        public void TheUpdateCheckAsksOnlyWhenTheServiceAnswersAnotherVersion() => Run(ui =>
+        {
+            string standins = Environment.GetEnvironmentVariable("STANDINS");
+            string table = Path.Combine(standins, "test-versions.json"), opened = Path.Combine(standins, "explorer.log");
+            string answered = Path.Combine(standins, "version-service.log");
+            int Answers() => File.Exists(answered) ? File.ReadAllLines(answered).Length : 0;
+            File.Delete(opened);
+
+            File.WriteAllText(table, "{\"919574\": \"3.05\"}");
+            int before = Answers();
+            Click(new frmMain(), "frmMain_Load");
+            Pump(() => Answers() > before);
+            Pump(() => false, 1);
+            Assert.Empty(ui.Messages);
+
+            File.WriteAllText(table, "{\"919574\": \"3.06\"}");
+            ui.Answer(DialogResult.Yes);
+            Click(new frmMain(), "frmMain_Load");
+            Pump(() => File.Exists(opened));
+
+            Assert.Equal(new[] { "This version of the Mini Plus Datalogger software is outdated.\nOpen a link to the latest version of the software?" }, ui.Messages);
+            Assert.Equal("https://downloads.vendor.example/CustDownloads/AutoStop/Mini%20Plus%202/Datalogger/", File.ReadAllText(opened).Trim());
+        });
     }
 }
