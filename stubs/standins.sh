@@ -74,6 +74,17 @@ start_version_service() {
     for _ in $(seq 50); do (echo > /dev/tcp/127.0.0.1/443) 2>/dev/null && break; sleep 0.1; done
 }
 
+# A printer: CUPS with Debian's cups-pdf as the default printer, PDF. Each job becomes a PDF in
+# ~/PDF of the user who printed.
+start_pdf_printer() {
+    command -v cupsd > /dev/null || apt-get install -y --no-install-recommends cups printer-driver-cups-pdf
+    pgrep -x cupsd > /dev/null || cupsd
+    for _ in $(seq 50); do lpstat -r 2>/dev/null | grep -q "is running" && break; sleep 0.1; done
+    lpstat -p PDF > /dev/null 2>&1 ||
+        lpadmin -p PDF -v cups-pdf:/ -E -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd 2>/dev/null
+    lpadmin -d PDF
+}
+
 # Runs a command with the names given mapped to 127.0.0.1, for that run only: in a mount
 # namespace of its own, a copy of /etc/hosts is mounted over it.
 with_hosts_here() {

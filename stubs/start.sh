@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # Starts one of the programs with its stand-ins beside it (see stubs/standins.sh and the README):
-#   bash stubs/start.sh datalogger     the Data Logger, with the version service and explorer.exe
+#   bash stubs/start.sh datalogger     the Data Logger, with the version service, explorer.exe and
+#                                      a PDF printer
 #   bash stubs/start.sh obmeno         the OBMENO Interface, with the OBMENO broker
 # The device simulator (stubs/device) answers on COM1 in the program's folder, or on the port
 # named by DEVICE_PORT; DEVICE_TESTS names another tests file.
@@ -26,6 +27,7 @@ cd "$app"
 export LD_PRELOAD="$root/stubs/device/ttyshim.so"
 case "$1" in
     datalogger)
+        start_pdf_printer
         start_version_service "${VERSION_TABLE:-$root/stubs/version-service/versions.json}"
         trust_standin_ca
         # The update check posts to api.vendor.example, which answers here, and opens the

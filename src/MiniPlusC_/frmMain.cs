@@ -899,7 +899,7 @@ namespace MiniPlusC_
             {
                 ev.Graphics.DrawString(Globals.languages.Translate(Phrases.LSTR_UNKNOWN_VEHICLE), new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
             }
-            if (testList[i][20] == "2")
+            else if (testList[i][20] == "2")
             {
                 ev.Graphics.DrawString(Globals.languages.Translate(Phrases.LSTR_HEAVY_VEHICLE), new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
             }

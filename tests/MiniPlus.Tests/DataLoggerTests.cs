@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using MiniPlusC_;
 using ZedGraph;
 using static MiniPlus.Tests.Ui;
@@ -175,6 +176,40 @@ namespace MiniPlus.Tests
 
             Assert.Equal(new[] { "This version of the Mini Plus Datalogger software is outdated.\nOpen a link to the latest version of the software?" }, ui.Messages);
             Assert.Equal("https://downloads.vendor.example/CustDownloads/AutoStop/Mini%20Plus%202/Datalogger/", File.ReadAllText(opened).Trim());
+        });
+
+        private static string Poppler(string tool, string arguments)
+        {
+            var process = Process.Start(new ProcessStartInfo(tool, arguments) { UseShellExecute = false, RedirectStandardOutput = true });
+            string output = process.StandardOutput.ReadToEnd();
+            process.WaitForExit();
+            return output;
+        }
+
+        [Fact]
+        public void PrintMakesOnePagePerTestWithOneVehicleTypeEach() => Run(ui =>
+        {
+            string printed = Environment.GetEnvironmentVariable("PRINTED");
+            Directory.CreateDirectory(printed);
+            var before = Directory.GetFiles(printed);
+            var main = new frmMain();
+            main.LoadTestData(ObmenoTests.Downloaded(("AB12CDE", "0.701", "00", "0"), ("XY34ZZZ", "0.455", "00", "2")));
+
+            ui.Print();
+            Click(main, "btnPrint_Click");
+            string pdf = null;
+            Pump(() => (pdf = Directory.GetFiles(printed).Except(before).FirstOrDefault()) != null
+                       && Poppler("pdfinfo", $"\"{pdf}\"").Contains("Pages:"));
+
+            Assert.NotNull(pdf);
+            Assert.Matches(@"Pages:\s+2\n", Poppler("pdfinfo", $"\"{pdf}\""));
+            string first = Poppler("pdftotext", $"-f 1 -l 1 \"{pdf}\" -"), second = Poppler("pdftotext", $"-f 2 -l 2 \"{pdf}\" -");
+            Assert.Contains("AB12CDE", first);
+            Assert.Contains("Unknown Vehicle", first);
+            Assert.DoesNotContain("Light Vehicle", first);
+            Assert.Contains("XY34ZZZ", second);
+            Assert.Contains("Heavy Vehicle", second);
+            Assert.DoesNotContain("Light Vehicle", second);
         });
     }
 }

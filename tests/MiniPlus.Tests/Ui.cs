@@ -80,6 +80,14 @@ namespace MiniPlus.Tests
             return true;
         });
 
+        /// <summary>The next print dialog is accepted as it stands.</summary>
+        public Ui Print() => Then(form =>
+        {
+            if (form.GetType().Name != "DialogForm") return false;
+            ((Button)form.AcceptButton).PerformClick();
+            return true;
+        });
+
         /// <summary>
         /// The next form of type T is handed to step on each tick until step returns true, by
         /// when the form is to be closed.
