@@ -57,7 +57,7 @@ namespace MiniPlus.Tests
                 done.Set();
             });
             if (!done.Wait(TimeSpan.FromMinutes(1)))
-                throw new TimeoutException("the test's window thread did not finish");
+                throw new TimeoutException("the test did not finish on the UI thread");
             if (ui.failure != null)
                 throw new TargetInvocationException(ui.failure.Message, ui.failure);
         }
