@@ -5,6 +5,11 @@ STUBS=$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)
 OBMENO_SITE=4711
 OBMENO_PREFIX=obmeno
 
+# The modem-line shim of stubs/device, built for preloading into Mono (LD_PRELOAD).
+build_tty_shim() {
+    gcc -shared -fPIC -o "$STUBS/device/ttyshim.so" "$STUBS/device/ttyshim.c" -ldl
+}
+
 # A certificate signed by the stand-ins' own test CA (made once), for a name and subjectAltName.
 standin_cert() {
     mkdir -p "$STANDINS" && chmod 755 "$STANDINS"

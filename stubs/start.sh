@@ -15,7 +15,7 @@ case "${1:-}" in
 esac
 
 dotnet build "$root/MiniPlus.sln" -nologo -v quiet
-gcc -shared -fPIC -o "$root/stubs/device/ttyshim.so" "$root/stubs/device/ttyshim.c" -ldl
+build_tty_shim
 app="$root/src/$project/bin/Debug/net48"
 
 python3 "$root/stubs/device/simulator.py" --dir "$app" --port "${DEVICE_PORT:-COM1}" \

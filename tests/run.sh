@@ -9,7 +9,7 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 . stubs/standins.sh
-gcc -shared -fPIC -o stubs/device/ttyshim.so stubs/device/ttyshim.c -ldl
+build_tty_shim
 start_obmeno_broker tests/MiniPlus.Tests/bin/Debug/net48
 cp stubs/version-service/versions.json "$STANDINS/test-versions.json"
 start_version_service "$STANDINS/test-versions.json"
