@@ -5,9 +5,10 @@ STUBS=$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)
 OBMENO_SITE=4711
 OBMENO_PREFIX=obmeno
 
-# The modem-line shim of stubs/device, built for preloading into Mono (LD_PRELOAD).
-build_tty_shim() {
+# The modem-line shim of stubs/device, built and preloaded (LD_PRELOAD) into what runs after.
+preload_tty_shim() {
     gcc -shared -fPIC -o "$STUBS/device/ttyshim.so" "$STUBS/device/ttyshim.c" -ldl
+    export LD_PRELOAD="$STUBS/device/ttyshim.so"
 }
 
 # A certificate signed by the stand-ins' own test CA (made once), for a name and subjectAltName.

@@ -15,7 +15,6 @@ case "${1:-}" in
 esac
 
 dotnet build "$root/MiniPlus.sln" -nologo -v quiet
-build_tty_shim
 app="$root/src/$project/bin/Debug/net48"
 
 python3 "$root/stubs/device/simulator.py" --dir "$app" --port "${DEVICE_PORT:-COM1}" \
@@ -24,7 +23,7 @@ device=$!
 trap 'kill $device' EXIT
 
 cd "$app"
-export LD_PRELOAD="$root/stubs/device/ttyshim.so"
+preload_tty_shim
 case "$1" in
     datalogger)
         start_pdf_printer

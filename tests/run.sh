@@ -9,11 +9,11 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 . stubs/standins.sh
-build_tty_shim
 start_obmeno_broker tests/MiniPlus.Tests/bin/Debug/net48
 cp stubs/version-service/versions.json "$STANDINS/test-versions.json"
 start_version_service "$STANDINS/test-versions.json"
 start_pdf_printer
 trust_standin_ca /tmp/miniplus-tests-home
-export PRINTED="$HOME/PDF" LD_PRELOAD="$PWD/stubs/device/ttyshim.so" MONO_IOMAP=all PATH="$PWD/stubs/explorer:$PATH"
+preload_tty_shim
+export PRINTED="$HOME/PDF" MONO_IOMAP=all PATH="$PWD/stubs/explorer:$PATH"
 with_hosts_here "google.com api.vendor.example" xvfb-run -a dotnet test MiniPlus.sln
