@@ -37,15 +37,18 @@ namespace System.Security.Cryptography.X509Certificates
         }
 
         /// <summary>
-        /// Exports PKCS#12 as .NET 5+ does, so that it can be imported again: Mono's export with no
-        /// password writes a PKCS#12 without a MAC, which Mono itself then cannot read.
+        /// Exports PKCS#12 as .NET 5+ does, so that it can be imported again: Mono's own export
+        /// either has no MAC (no password) or, for a key with a component shorter than its full
+        /// width, loses the key on import. The PKCS#12 made from the PEM files is handed out instead.
         /// </summary>
         private sealed class PemCertificate : X509Certificate2
         {
-            public PemCertificate(byte[] pfx) : base(pfx, "", X509KeyStorageFlags.Exportable) { }
+            private readonly byte[] pfx;
+
+            public PemCertificate(byte[] pfx) : base(pfx, "", X509KeyStorageFlags.Exportable) => this.pfx = pfx;
 
             public override byte[] Export(X509ContentType contentType) =>
-                contentType == X509ContentType.Pfx ? Export(contentType, "") : base.Export(contentType);
+                contentType == X509ContentType.Pfx ? (byte[])pfx.Clone() : base.Export(contentType);
         }
     }
 }
