@@ -324,7 +324,7 @@ namespace MiniPlusC_
                                 {
                                     // A line not completed within 500 ms discards whatever is
                                     // buffered and restarts the whole pass from an empty testinfo.
-                                    connectionPort.ReadExisting();
+                                    connectionPort.DiscardInBuffer();
                                     restart = true;
                                     break;
                                 }
@@ -557,7 +557,7 @@ namespace MiniPlusC_
                         }
                         catch
                         {
-                            connectionPort.ReadExisting();
+                            connectionPort.DiscardInBuffer();
                             continue;
                         }
                         connectionPort.ReadTimeout = -1;
