@@ -163,6 +163,7 @@ namespace MiniPlusC_
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
             this.ClientSize = new System.Drawing.Size(345, 306);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.btnOK);

@@ -533,6 +533,7 @@ namespace MiniPlusOBMENO
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
             this.AutoSize = true;
             this.ClientSize = new System.Drawing.Size(430, 277);
             this.ControlBox = false;

@@ -724,6 +724,7 @@ namespace MiniPlusOBMENO
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
             this.ClientSize = new System.Drawing.Size(924, 807);
             this.Controls.Add(this.txtInfoOBMENO);
             this.Controls.Add(this.btnConnOBMENO);

@@ -100,6 +100,7 @@ namespace MiniPlusOBMENO
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
             ClientSize = new System.Drawing.Size(307, 243);
             Controls.Add(lblParkingBrake);
             Controls.Add(lblServiceBrake);
