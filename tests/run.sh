@@ -13,6 +13,9 @@ start_obmeno_broker tests/MiniPlus.Tests/bin/Debug/net48
 cp stubs/version-service/versions.json "$STANDINS/test-versions.json"
 start_version_service "$STANDINS/test-versions.json"
 start_pdf_printer
+# The tests' HOME starts empty each run: Mono's file dialog reopens in the folder it last showed,
+# and where an earlier run's folder is gone it opens at Desktop and ignores a typed path.
+rm -rf /tmp/miniplus-tests-home
 trust_standin_ca /tmp/miniplus-tests-home
 preload_tty_shim
 export PRINTED="$HOME/PDF" MONO_IOMAP=all PATH="$PWD/stubs/explorer:$PATH"
