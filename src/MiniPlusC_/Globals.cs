@@ -72,10 +72,11 @@ namespace MiniPlusC_
             int? value;
             string keyPath = @"HKEY_CURRENT_USER\SOFTWARE\MelveZo\AutoStop Mini+ Data Logger";
 
-            if (Microsoft.Win32.Registry.CurrentUser.OpenSubKey(keyPath) == null)
+            using (var key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\MelveZo\AutoStop Mini+ Data Logger"))
+            if (key == null)
             {
                 // Key path does not exists, create it
-                Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SOFTWARE\MelveZo\AutoStop Mini+ Data Logger");
+                Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SOFTWARE\MelveZo\AutoStop Mini+ Data Logger").Dispose();
             }
 
             try

@@ -870,7 +870,7 @@ namespace MiniPlusC_
                 case Phrases.LSTR_MSG_SWITCH_ON_NOW:
                     return "Si el Mini+ está apagado actualmente, enciéndalo ahora.\u00A0 Este software comenzará a descargarse automáticamente cuando se detecte una conexión.";
                 case Phrases.LSTR_MSG_REQUIRES_A_UZBEE_DONGLE:
-                    return "<#>";
+                    return "Requiere un dongle USB    (solo Mini+v1)";
                 case Phrases.LSTR_MSG_IF_NOT_CONNECT_UZBEE_CONNECT_NOW:
                     return "Paso (2): Si no ha conectado el dongle USB a su computadora, insértelo en un puerto USB libre ahora.";
                 case Phrases.LSTR_MSG_REQUIRES_MACDONGLE_DRIVER:

@@ -37,6 +37,10 @@ namespace MiniPlusC_
         string serialNo;
         int noOfTests;
         frmMain mainForm;
+        /// <summary>
+        /// The thread of the last list or download started by Next.
+        /// </summary>
+        Thread worker;
 
         // Initializing form
         public frmDownloadWizard(frmMain main)
@@ -132,6 +136,7 @@ namespace MiniPlusC_
             // Making Back button gray
             tempBMP = MiniPlusC_.Properties.Resources.BackButton.Clone(new Rectangle(24, 0, 24, 24), PixelFormat.DontCare);
             tempBMP.MakeTransparent(System.Drawing.Color.White);
+            btnBack.Image?.Dispose();
             btnBack.Image = tempBMP;
         }
 
@@ -141,6 +146,7 @@ namespace MiniPlusC_
             // Making Back button green
             tempBMP = MiniPlusC_.Properties.Resources.BackButton.Clone(new Rectangle(0, 0, 24, 24), PixelFormat.DontCare);
             tempBMP.MakeTransparent(System.Drawing.Color.White);
+            btnBack.Image?.Dispose();
             btnBack.Image = tempBMP;
         }
 
@@ -152,6 +158,7 @@ namespace MiniPlusC_
             tempBMP.MakeTransparent(System.Drawing.Color.White);
             // Next reuses the Back images turned 180 degrees.
             tempBMP.RotateFlip(RotateFlipType.Rotate180FlipNone);
+            btnNext.Image?.Dispose();
             btnNext.Image = tempBMP;
         }
 
@@ -162,6 +169,7 @@ namespace MiniPlusC_
             tempBMP = MiniPlusC_.Properties.Resources.BackButton.Clone(new Rectangle(0, 0, 24, 24), PixelFormat.DontCare);
             tempBMP.MakeTransparent(System.Drawing.Color.White);
             tempBMP.RotateFlip(RotateFlipType.Rotate180FlipNone);
+            btnNext.Image?.Dispose();
             btnNext.Image = tempBMP;
         }
 
@@ -296,11 +304,10 @@ namespace MiniPlusC_
                         {
                             if (retryConnect)
                             {
-                                // BinaryWriter.Write(string) puts a length prefix ahead of the
-                                // UTF-8 text. A 21-character command like this one goes out with
-                                // one leading length byte.
-                                writer.Write(handshake_Init);
-                                dataBytes = ms.GetBuffer();
+                                // Only the command's own UTF-8 text goes out, as with DATALOG:
+                                // no length prefix, and no buffer bytes past what was written.
+                                writer.Write(Encoding.UTF8.GetBytes(handshake_Init));
+                                dataBytes = ms.ToArray();
                                 connectionPort.Write(dataBytes, 0, dataBytes.Length);
                                 // INIT goes out once per pass. After a read timeout the pass
                                 // restarts without resending it; only the missing-header path sets
@@ -335,8 +342,8 @@ namespace MiniPlusC_
                                 {
                                     connected = true;
                                     Thread.Sleep(1);
-                                    writer.Write(handshakeTestList_Str);
-                                    dataBytes = ms.GetBuffer();
+                                    writer.Write(Encoding.UTF8.GetBytes(handshakeTestList_Str));
+                                    dataBytes = ms.ToArray();
                                     connectionPort.Write(dataBytes, 0, dataBytes.Length);
                                     ms.SetLength(0);
                                     
@@ -734,6 +741,7 @@ namespace MiniPlusC_
                     });
 
                     tt.Start();
+                    worker = tt;
                     tabDlWiz.SelectedIndex = 2;
                 }
                 else
@@ -756,6 +764,7 @@ namespace MiniPlusC_
                     DownloadSelectedTests();
                 });
                 tt.Start();
+                worker = tt;
             }
             else if (tabDlWiz.SelectedIndex == 4)
             {
@@ -781,6 +790,13 @@ namespace MiniPlusC_
         // Clicking on the Back button
         private void btnBack_Click(object sender, EventArgs e)
         {
+            // A list or download still running ends first: closing the port stops it, so the
+            // connection that Next starts again has the port to itself.
+            if (worker != null && worker.IsAlive)
+            {
+                connectionPort.Close();
+                worker.Join();
+            }
             // From the progress or summary page the wizard goes back to the port step, where Next
             // starts a new connection.
             if (tabDlWiz.SelectedIndex == 4 || tabDlWiz.SelectedIndex == 5)

@@ -74,7 +74,8 @@ namespace MiniPlusC_
                         if (sfdSaveTest.ShowDialog() == DialogResult.OK)
                         {
                             WriteToFile(sfdSaveTest.FileName);
-                            f.ShowDialog();
+                            // A failed save leaves the data unsaved, and no download replaces it.
+                            if (!dataUnsaved) f.ShowDialog();
                             return;
                         }
                         break;
@@ -293,13 +294,13 @@ namespace MiniPlusC_
             // Load time increment between samples
             string fwVer = testList[0][1];
             float dummy;
-            while (!float.TryParse(fwVer, out dummy))
+            while (!float.TryParse(fwVer, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dummy))
             {
                 fwVer = fwVer.Substring(0, fwVer.Length - 1);
             }
 
             // Check GPS support
-            if (((testList[0][0].Any(char.IsDigit) || float.Parse(fwVer, System.Globalization.CultureInfo.InvariantCulture) >= 2.014) && float.Parse(testList[cbTests.SelectedIndex + 1][24], System.Globalization.CultureInfo.InvariantCulture) != 0) || float.Parse(testList[cbTests.SelectedIndex + 1][25], System.Globalization.CultureInfo.InvariantCulture) != 0)
+            if (((testList[0][0].Any(char.IsDigit) || float.Parse(fwVer, System.Globalization.CultureInfo.InvariantCulture) >= 2.014f) && float.Parse(testList[cbTests.SelectedIndex + 1][24], System.Globalization.CultureInfo.InvariantCulture) != 0) || float.Parse(testList[cbTests.SelectedIndex + 1][25], System.Globalization.CultureInfo.InvariantCulture) != 0)
             {
                 txtLatitude.Text = testList[cbTests.SelectedIndex + 1][24];
                 txtLongitude.Text = testList[cbTests.SelectedIndex + 1][25];
@@ -407,8 +408,11 @@ namespace MiniPlusC_
                 }
                 j++;
             }
-            zgGraph.GraphPane.XAxis.ResetAutoScale(zgGraph.GraphPane, CreateGraphics());
-            zgGraph.GraphPane.YAxis.ResetAutoScale(zgGraph.GraphPane, CreateGraphics());
+            using (Graphics graphics = CreateGraphics())
+            {
+                zgGraph.GraphPane.XAxis.ResetAutoScale(zgGraph.GraphPane, graphics);
+                zgGraph.GraphPane.YAxis.ResetAutoScale(zgGraph.GraphPane, graphics);
+            }
             zgGraph.Refresh();
 
             // Unlock Save As, Export, and Print buttons
@@ -435,6 +439,8 @@ namespace MiniPlusC_
                         {
                             WriteToFile(sfdSaveTest.FileName);
                         }
+                        // Unless the data has been saved, no file is opened over it.
+                        if (dataUnsaved) return;
                         break;
                     case DialogResult.Cancel:
                         return;
@@ -446,7 +452,7 @@ namespace MiniPlusC_
 
             if (ofdOpenTest.ShowDialog() == DialogResult.OK)
             {
-                if (ofdOpenTest.FileName.Contains(".MIN"))
+                if (ofdOpenTest.FileName.ToUpperInvariant().Contains(".MIN"))
                 {
                     try
                     {
@@ -461,10 +467,13 @@ namespace MiniPlusC_
                                     return;
                                 }
 
+                                // The tests shown before stay until this file has been read.
+                                List<List<string>> shownList = testList;
+                                int shownTest = cbTests.SelectedIndex;
                                 try
                                 {
-                                    // Clear list
-                                    testList.Clear();
+                                    // New list
+                                    testList = new List<List<string>>();
 
                                     string line;
                                     int j = 0;
@@ -478,10 +487,8 @@ namespace MiniPlusC_
                                     testList[j].Add(line.Substring(line.LastIndexOf("\t") + 1));
                                     line = reader.ReadLine();                           // <Firmware version>
                                     testList[j].Add(line.Substring(line.LastIndexOf("\t") + 1));
-                                    reader.ReadLine();                                  // <Firmware version suffix>
-
-                                    // add a blank row for firmware
-                                    testList[0].Add("");
+                                    line = reader.ReadLine();                           // <Firmware version suffix>
+                                    testList[j].Add(line.Substring(line.LastIndexOf("\t") + 1));
 
                                     // <Serial number>
                                     // <Calibration date>
@@ -618,6 +625,16 @@ namespace MiniPlusC_
                                 }
                                 catch
                                 {
+                                    // A corrupt file leaves the tests of before, shown again where
+                                    // LoadTestData had begun to show the file.
+                                    testList = shownList;
+                                    if (testList.Count > 1)
+                                    {
+                                        bool unsaved = dataUnsaved;
+                                        LoadTestData(testList);
+                                        cbTests.SelectedIndex = shownTest;
+                                        dataUnsaved = unsaved;
+                                    }
                                     MessageBox.Show(Globals.languages.Translate(Phrases.LSTR_THE_FILE) + " \"" + ofdOpenTest.FileName + "\" " + Globals.languages.Translate(Phrases.LSTR_MSG_MIN_FILE_HAS_INVALID_DATA_CORRUPTED));
                                     return;
                                 }
@@ -722,13 +739,16 @@ namespace MiniPlusC_
                         float delta = 0;
                         string fwVer = "";
                         float dummy;
-                        if (float.TryParse(testList[0][1], out dummy))
+                        if (float.TryParse(testList[0][1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dummy))
                         {
                             fwVer = testList[0][1];
                         }
                         else
                         {
+                            // Parts are cut at the last dot until the rest parses: 2.1.6.37 gives 2.1.
                             fwVer = testList[0][1].Substring(0, testList[0][1].LastIndexOf("."));
+                            while (!float.TryParse(fwVer, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dummy))
+                                fwVer = fwVer.Substring(0, fwVer.LastIndexOf("."));
                         }
                         if (testList[0][0].Any(char.IsDigit) || float.Parse(fwVer, System.Globalization.CultureInfo.InvariantCulture) > 1.999)
                         {
@@ -958,11 +978,11 @@ namespace MiniPlusC_
             ev.Graphics.DrawString(Globals.languages.Translate(Phrases.LSTR_SIDE_SHIFT) + ":", new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin, vertPos, new StringFormat());
             if (Globals.metric)
             {
-                if (float.Parse(testList[i][14]) < 0) ev.Graphics.DrawString((float.Parse(testList[i][14], System.Globalization.CultureInfo.InvariantCulture)).ToString("F") + " m " + Globals.languages.Translate(Phrases.LSTR_RIGHT), new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
+                if (float.Parse(testList[i][14], System.Globalization.CultureInfo.InvariantCulture) < 0) ev.Graphics.DrawString((float.Parse(testList[i][14], System.Globalization.CultureInfo.InvariantCulture)).ToString("F") + " m " + Globals.languages.Translate(Phrases.LSTR_RIGHT), new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
                 else ev.Graphics.DrawString((float.Parse(testList[i][14], System.Globalization.CultureInfo.InvariantCulture)).ToString("F") + " m " + Globals.languages.Translate(Phrases.LSTR_LEFT), new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
             } else
             {
-                if (float.Parse(testList[i][14]) < 0) ev.Graphics.DrawString(((float.Parse(testList[i][14], System.Globalization.CultureInfo.InvariantCulture)) / 0.3048).ToString("F") + " ft " + Globals.languages.Translate(Phrases.LSTR_RIGHT), new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
+                if (float.Parse(testList[i][14], System.Globalization.CultureInfo.InvariantCulture) < 0) ev.Graphics.DrawString(((float.Parse(testList[i][14], System.Globalization.CultureInfo.InvariantCulture)) / 0.3048).ToString("F") + " ft " + Globals.languages.Translate(Phrases.LSTR_RIGHT), new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
                 else ev.Graphics.DrawString(((float.Parse(testList[i][14], System.Globalization.CultureInfo.InvariantCulture)) / 0.3048).ToString("F") + " ft " + Globals.languages.Translate(Phrases.LSTR_LEFT), new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
             }
 
@@ -1000,13 +1020,16 @@ namespace MiniPlusC_
 
             float delta = 0;
             string fwVer = "";
-            if (float.TryParse(testList[0][1], out _))
+            if (float.TryParse(testList[0][1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out _))
             {
                 fwVer = testList[0][1];
             }
             else
             {
+                // Parts are cut at the last dot until the rest parses: 2.1.6.37 gives 2.1.
                 fwVer = testList[0][1].Substring(0, testList[0][1].LastIndexOf("."));
+                while (!float.TryParse(fwVer, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out _))
+                    fwVer = fwVer.Substring(0, fwVer.LastIndexOf("."));
             }
             if (testList[0][0].Any(char.IsDigit) || float.Parse(fwVer, System.Globalization.CultureInfo.InvariantCulture) > 1.999)
             {

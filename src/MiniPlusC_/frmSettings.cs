@@ -12,7 +12,7 @@ namespace MiniPlusC_
 
         /// <summary>
         /// Snapshot of the globals taken when the dialog is built. OK compares against it, so a
-        /// value changed and then changed back raises no notification.
+        /// value changed and then changed back raises no notification; Cancel restores it.
         /// </summary>
         private AvailableLanguages initLang = Globals.languages.CurrLanguage;
         private bool initUseMiniUnits = Globals.useMiniUnits;
@@ -130,6 +130,11 @@ namespace MiniPlusC_
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
+            // The selection handlers have already written their values: the snapshot is put back.
+            Globals.languages.CurrLanguage = initLang;
+            Globals.useMiniUnits = initUseMiniUnits;
+            Globals.accelUnit = initUnit;
+            Globals.metric = initmetric;
             Close();
         }
 

@@ -11,15 +11,13 @@ download wizard's commands from the tests in a JSON file (tests.json beside this
   DATALOG + mask line    -> the header, then per test whose mask digit is 1: its 27 summary
                             lines and 5 lines per sample
 
-Commands end in CR; INIT and TESTLIST come with a leading length byte and may be followed by
-stale bytes of the wizard's reused buffer, so a command is recognised by its text and anything
-else is ignored. Every reply line ends in CR and a reply is written in one go.
+Commands are plain text ending in CR: a line is a command only when it is exactly the command's
+text, and anything else is ignored. Every reply line ends in CR and a reply is written in one go.
 """
 import argparse
 import json
 import os
 import pty
-import re
 import signal
 import sys
 import tty
@@ -105,14 +103,13 @@ def main():
             received += os.read(master, 4096)
             while b"\r" in received:
                 line, received = received.split(b"\r", 1)
-                # Length bytes, NULs and other control bytes are not part of a command's text.
-                text = re.sub(r"[\x00-\x1f]", "", line.decode("latin-1"))
+                text = line.decode("latin-1")
                 if awaiting_mask:
                     awaiting_mask = False
                     reply(data_log(data, text))
-                elif "INIT_MINI+DATALOGGER" in text:
+                elif text == "INIT_MINI+DATALOGGER":
                     reply(["Ready>"])
-                elif "TESTLIST" in text:
+                elif text == "TESTLIST":
                     reply(test_list(data))
                 elif text == "DATALOG":
                     awaiting_mask = True

@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.Globalization;
 using MiniPlusC_;
 using ZedGraph;
 using static MiniPlus.Tests.Ui;
@@ -59,6 +60,31 @@ namespace MiniPlus.Tests
         });
 
         [Fact]
+        public void OpenTakesALowerCaseExtensionAndACorruptFileLeavesTheShownTests() => Run(ui =>
+        {
+            string lower = TempFile("two-tests.min");
+            File.Copy(Data("two-tests.MIN"), lower);
+            var main = Open(ui, lower);
+            var loaded = Field<List<List<string>>>(main, "testList").Select(l => l.ToList()).ToList();
+            var lines = File.ReadAllLines(lower);
+            // A file cut in its second test, and one whose first test has no valid time.
+            string cut = TempFile("cut.MIN"), badTime = TempFile("bad-time.MIN");
+            File.WriteAllLines(cut, lines.Take(60));
+            File.WriteAllLines(badTime, lines.Select(l => l == "Test time\t09:15:02" ? "Test time\t9.15" : l));
+
+            foreach (string corrupt in new[] { cut, badTime })
+            {
+                ui.File(corrupt);
+                Click(main, "btnOpen_Click");
+                Assert.Equal(loaded, Field<List<List<string>>>(main, "testList"));
+                Assert.Equal(new[] { "Test 1: 05/12/2026 09:15:02", "Test 2: 06/12/2026 14:40:30" }, Field<ComboBox>(main, "cbTests").Items.Cast<string>());
+                Assert.Equal("AB12CDE", Text(main, "txtVehReg"));
+            }
+            Assert.Equal(2, ui.Messages.Count(m => m.Contains("contains invalid data")));
+            Assert.Equal(2, ui.Messages.Count);
+        });
+
+        [Fact]
         public void TheComboShowsTheSecondTestWithAllItsSamples() => Run(ui =>
         {
             var main = Open(ui, Data("two-tests.MIN"));
@@ -100,16 +126,22 @@ namespace MiniPlus.Tests
             var main = Open(ui, Data("two-tests.MIN"));
             try
             {
-                ui.Form<frmSettings>(settings =>
+                foreach (string button in new[] { "btnCancel", "btnOK" })
                 {
-                    Field<RadioButton>(settings, "rbCustomUnits").Checked = true;
-                    Field<ComboBox>(settings, "cbAccelUnit").SelectedIndex = 1;
-                    Field<ComboBox>(settings, "cbImperialMetric").SelectedIndex = 1;
-                    Field<ComboBox>(settings, "cbLanguage").SelectedIndex = 1;
-                    Field<Button>(settings, "btnOK").PerformClick();
-                    return true;
-                });
-                Click(main, "btnSettings_Click");
+                    ui.Form<frmSettings>(settings =>
+                    {
+                        Field<RadioButton>(settings, "rbCustomUnits").Checked = true;
+                        Field<ComboBox>(settings, "cbAccelUnit").SelectedIndex = 1;
+                        Field<ComboBox>(settings, "cbImperialMetric").SelectedIndex = 1;
+                        Field<ComboBox>(settings, "cbLanguage").SelectedIndex = 1;
+                        Field<Button>(settings, button).PerformClick();
+                        return true;
+                    });
+                    Click(main, "btnSettings_Click");
+                    // Cancel leaves the settings as they were.
+                    if (button == "btnCancel")
+                        Assert.Equal((true, "g", true, AvailableLanguages.LANG_ID_ENGLISH), (Globals.useMiniUnits, Globals.accelUnit, Globals.metric, Globals.languages.CurrLanguage));
+                }
 
                 Assert.Equal("Ouvrir", Text(main, "btnOpen"));
                 Assert.Equal("6.88 m/s²", Text(main, "txtMaxDecel"));
@@ -193,13 +225,28 @@ namespace MiniPlus.Tests
             Directory.CreateDirectory(printed);
             var before = Directory.GetFiles(printed);
             var main = new frmMain();
-            main.LoadTestData(ObmenoTests.Downloaded(("AB12CDE", "0.701", "00", "0"), ("XY34ZZZ", "0.455", "00", "2")));
-
-            ui.Print();
-            Click(main, "btnPrint_Click");
+            var tests = ObmenoTests.Downloaded(("AB12CDE", "0.701", "00", "0"), ("XY34ZZZ", "0.455", "00", "2"));
+            // A firmware ID without a digit, whose version 2.1.6.37 counts as 2.1, and a culture
+            // with a decimal comma: the device's numbers are still read as it writes them.
+            tests[0][0] = "Ma";
+            tests[1][24] = "51.4817";
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
             string pdf = null;
-            Pump(() => (pdf = Directory.GetFiles(printed).Except(before).FirstOrDefault()) != null
-                       && Poppler("pdfinfo", $"\"{pdf}\"").Contains("Pages:"));
+            try
+            {
+                main.LoadTestData(tests);
+                Assert.Equal("51.4817", Text(main, "txtLatitude"));
+
+                ui.Print();
+                Click(main, "btnPrint_Click");
+                Pump(() => (pdf = Directory.GetFiles(printed).Except(before).FirstOrDefault()) != null
+                           && Poppler("pdfinfo", $"\"{pdf}\"").Contains("Pages:"));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
 
             Assert.NotNull(pdf);
             Assert.Matches(@"Pages:\s+2\n", Poppler("pdfinfo", $"\"{pdf}\""));

@@ -14,6 +14,9 @@ namespace MiniPlus.Tests
         public Device(string port)
         {
             string link = Path.Combine(Environment.CurrentDirectory, port);
+            // A link left by an earlier simulator, killed before it could remove it, may name a
+            // pseudo-terminal that exists again: wait for this simulator's own.
+            File.Delete(link);
             simulator = Process.Start(new ProcessStartInfo("python3",
                 $"\"{Repository("stubs", "device", "simulator.py")}\" --dir \"{Environment.CurrentDirectory}\" --port {port}")
             { UseShellExecute = false });
@@ -123,6 +126,61 @@ namespace MiniPlus.Tests
                 Assert.Equal("XY34ZZZ", Field<TextBox>(main, "txtVehReg").Text);
                 Assert.Equal("Heavy Vehicle", Field<TextBox>(main, "txtVehType").Text);
                 Assert.Equal(16, Field<DataGridView>(main, "dgvTable").Rows.Count);
+            }
+        });
+
+        [Theory]
+        [InlineData(typeof(DataLogger.frmMain), "COM13")]
+        [InlineData(typeof(Obmeno.frmMain), "COM14")]
+        public void BackDuringTheDownloadEndsItAndNextListsAndDownloadsAgain(Type program, string port) => Run(ui =>
+        {
+            using (new Device(port))
+            {
+                var main = (Form)Activator.CreateInstance(program);
+                int step = 0, pageAfterBack = -1, waited = 0;
+                var pages = new List<int>();
+                ui.Form<Form>(wizard =>
+                {
+                    if (wizard.GetType().Name != "frmDownloadWizard") return false;
+                    var tabs = Field<TabControl>(wizard, "tabDlWiz");
+                    var rows = Field<DataGridView>(wizard, "dgvTests").Rows;
+                    if (step == 0)
+                        Field<RadioButton>(wizard, "rbSerial").Checked = true;
+                    else if (step == 1)
+                        Field<ComboBox>(wizard, "cbComPort").SelectedItem = port;
+                    else if (step == 2 && tabs.SelectedIndex == 3)
+                    {
+                        // Download the first test, and go back while it runs, once its request
+                        // has gone out.
+                        rows[0].Cells[0].Value = true;
+                        Click(wizard, "btnNext_Click");
+                        Thread.Sleep(50);
+                        Click(wizard, "btnBack_Click");
+                        step++;
+                        return false;
+                    }
+                    else if (step == 3)
+                    {
+                        pageAfterBack = tabs.SelectedIndex;
+                        tabs.SelectedIndexChanged += (s, e) => pages.Add(tabs.SelectedIndex);
+                    }
+                    // The list comes in again, and stays a second.
+                    else if (step == 4 && tabs.SelectedIndex == 3 && ++waited == 10)
+                    {
+                        rows[1].Cells[0].Value = true;
+                        rows[2].Cells[0].Value = true;
+                    }
+                    else if (!(step == 5 && tabs.SelectedIndex == 5))
+                        return false;
+                    Click(wizard, "btnNext_Click");
+                    return ++step == 6;
+                });
+
+                Click(main, "btnDownload_Click");
+
+                Assert.Equal(1, pageAfterBack);
+                Assert.Equal(new[] { 2, 3, 4, 5 }, pages);
+                Assert.Equal(new[] { "Test 1: 06/12/2026 14:40:30", "Test 2: 09/12/2026 11:05:47" }, Field<ComboBox>(main, "cbTests").Items.Cast<string>());
             }
         });
 
