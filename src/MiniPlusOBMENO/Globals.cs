@@ -73,7 +73,8 @@ namespace MiniPlusOBMENO
         {
             int? data = -1;
             string keyName = "HKEY_CURRENT_USER\\SOFTWARE\\MelveZo\\AutoStop Mini+ OBMENO Interface";
-            if (Registry.CurrentUser.OpenSubKey(keyName) == null) Registry.CurrentUser.CreateSubKey("SOFTWARE\\MelveZo\\AutoStop Mini+ OBMENO Interface");
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\MelveZo\\AutoStop Mini+ OBMENO Interface"))
+            if (key == null) Registry.CurrentUser.CreateSubKey("SOFTWARE\\MelveZo\\AutoStop Mini+ OBMENO Interface").Dispose();
             try
             {
                 // A missing value gives null and the default below. A value stored as anything

@@ -587,9 +587,7 @@ public class Languages
             case Phrases.LSTR_DOWNLOAD_WIZARD: return "Asistente de descarga";
             case Phrases.LSTR_SELECT_ALL: return "Seleccionar todo";
             case Phrases.LSTR_MSG_SWITCH_ON_NOW: return "Si el Mini+ está apagado actualmente, enciéndalo ahora.\u00A0 Este software comenzará a descargarse automáticamente cuando se detecte una conexión.";
-            // This entry returns the same "<#>" string as the default case. A caller comparing
-            // against the marker cannot tell it from an unlisted phrase.
-            case Phrases.LSTR_MSG_REQUIRES_A_UZBEE_DONGLE: return "<#>";
+            case Phrases.LSTR_MSG_REQUIRES_A_UZBEE_DONGLE: return "Requiere un dongle USB    (solo Mini+v1)";
             case Phrases.LSTR_MSG_IF_NOT_CONNECT_UZBEE_CONNECT_NOW: return "Paso (2): Si no ha conectado el dongle USB a su computadora, insértelo en un puerto USB libre ahora.";
             case Phrases.LSTR_MSG_REQUIRES_MACDONGLE_DRIVER: return "El dongle USB requiere la instalación del controlador antes de su uso, consulte el documento Guía de instalación del dongle USB para obtener información.";
             case Phrases.LSTR_MSG_SPECIFY_UZBEE_SERIALPORT: return "Paso (3): Especifique el puerto serie virtual del dongle USB:";

@@ -94,6 +94,11 @@ namespace MiniPlusOBMENO
                             ( sfdSaveTest.ShowDialog( ) == DialogResult.OK )
                         {
                             WriteToFile( sfdSaveTest.FileName );
+                            // A failed write leaves the data unsaved: its tests and marks stay.
+                            if ( dataUnsaved )
+                            {
+                                break;
+                            }
 
                             // The marked results belong to the tests about to be replaced, so they
                             // are reset before the new download.
@@ -368,10 +373,11 @@ namespace MiniPlusOBMENO
             txtLatFwdRatio.Text = ( Math.Abs( float.Parse( testList[ cbTests.SelectedIndex + 1 ][ 14 ] , CultureInfo.InvariantCulture ) ) / float.Parse( testList[ cbTests.SelectedIndex + 1 ][ 13 ] , CultureInfo.InvariantCulture ) * 100 ).ToString( "F" ) + " %";
 
             // The version field may carry trailing characters. Characters are dropped from the end
-            // until the rest parses, so "2.014b" becomes "2.014".
+            // until the rest parses in the invariant culture, as the check below, so "2.014b" becomes
+            // "2.014".
             string firmware = testList[ 0 ][ 1 ],
                    dropDecimals;
-            while (!float.TryParse(firmware, out _))
+            while (!float.TryParse(firmware, NumberStyles.Float, CultureInfo.InvariantCulture, out _))
             {
                 dropDecimals = firmware.Substring(0, firmware.Length - 1);
                 firmware = dropDecimals;
@@ -380,7 +386,7 @@ namespace MiniPlusOBMENO
             // version is at least 2.014, and the latitude is nonzero. The other is whenever the
             // longitude is nonzero, on its own.
             if
-                ( ( ( testList[ 0 ][ 0 ].Any( char.IsDigit ) || float.Parse( firmware , CultureInfo.InvariantCulture ) >= 2.014 ) && float.Parse( testList[ cbTests.SelectedIndex + 1 ][ 24 ] , CultureInfo.InvariantCulture ) != 0 ) || float.Parse( testList[ cbTests.SelectedIndex + 1 ][ 25 ] , CultureInfo.InvariantCulture ) != 0 )
+                ( ( ( testList[ 0 ][ 0 ].Any( char.IsDigit ) || float.Parse( firmware , CultureInfo.InvariantCulture ) >= 2.014f ) && float.Parse( testList[ cbTests.SelectedIndex + 1 ][ 24 ] , CultureInfo.InvariantCulture ) != 0 ) || float.Parse( testList[ cbTests.SelectedIndex + 1 ][ 25 ] , CultureInfo.InvariantCulture ) != 0 )
             {
                 txtLatitude.Text = testList[ cbTests.SelectedIndex + 1 ][ 24 ];
                 txtLongitude.Text = testList[ cbTests.SelectedIndex + 1 ][ 25 ];
@@ -556,18 +562,20 @@ namespace MiniPlusOBMENO
                         writer.WriteLine( "Number of samples\t" + testList[ i ][ 26 ] );
                         writer.WriteLine( "Timestamp\tForward Deceleration (g)\tLateral Acceleration (g)\tVertical Acceleration (g)\tLaterial Displacement (m)" );
 
-                        // This cuts the version at its last '.' when it does not parse whole, so
-                        // "2.014.3" becomes "2.014". The display path trims one character at a
-                        // time instead.
+                        // This cuts the version at its last '.' until it parses, so "2.014.3"
+                        // becomes "2.014" and "2.1.6.37" becomes "2.1". The display path trims one
+                        // character at a time instead.
                         float timeStep = 0;
                         string firmware = "";
-                        if (float.TryParse(testList[0][1], out _))
+                        if (float.TryParse(testList[0][1], NumberStyles.Float, CultureInfo.InvariantCulture, out _))
                         {
                             firmware = testList[0][1];
                         }
                         else
                         {
                             firmware = testList[0][1].Substring(0, testList[0][1].LastIndexOf("."));
+                            while (!float.TryParse(firmware, NumberStyles.Float, CultureInfo.InvariantCulture, out _))
+                                firmware = firmware.Substring(0, firmware.LastIndexOf("."));
                         }
                         // This uses the same interval rule as the table display, so saved
                         // timestamps match what is shown.
@@ -632,9 +640,9 @@ namespace MiniPlusOBMENO
             if ( cbTests.Items.Count > 0 && ( rbServiceTest.Checked || rbParkingBrake.Checked ) )
             {
                 float efficiency;
-                // The test is marked only when field 17 parses as a number. The value recorded
-                // still comes from field 6.
-                if (float.TryParse(testList[cbTests.SelectedIndex + 1][17], out efficiency))
+                // The test is marked only when field 17 parses as a number, in the invariant
+                // culture as the device writes it. The value recorded still comes from field 6.
+                if (float.TryParse(testList[cbTests.SelectedIndex + 1][17], NumberStyles.Float, CultureInfo.InvariantCulture, out efficiency))
                 {
                     if (rbServiceTest.Checked)
                     {
@@ -757,7 +765,8 @@ namespace MiniPlusOBMENO
             {
                 // This allows a 3 s timeout. Any exception, such as a name lookup failure, counts
                 // as having no internet.
-                PingReply ping = new Ping().Send( "google.com" , 3000 );
+                using Ping pinger = new Ping();
+                PingReply ping = pinger.Send( "google.com" , 3000 );
                 if ( ping.Status == IPStatus.Success )
                 {
                     haveInternet = true;

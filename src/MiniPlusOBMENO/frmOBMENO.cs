@@ -126,6 +126,8 @@ namespace MiniPlusOBMENO
             }
 
             ShowDialog();
+            // The dialog is closed, by Cancel or after a publish: its broker connection ends.
+            mqttClient.Dispose();
         }
 
         /// <summary>
@@ -135,11 +137,8 @@ namespace MiniPlusOBMENO
         /// </summary>
         private Task MQTT_Message_Received(MqttApplicationMessageReceivedEventArgs e)
         {
-            string payload = String.Empty;
-            for (int i = 0; i < e.ApplicationMessage.PayloadSegment.Count; i++)
-            {
-                payload += (char)e.ApplicationMessage.PayloadSegment.Array[i];
-            }
+            // The payload is the segment's own UTF-8 bytes, from its offset.
+            string payload = System.Text.Encoding.UTF8.GetString(e.ApplicationMessage.PayloadSegment.Array, e.ApplicationMessage.PayloadSegment.Offset, e.ApplicationMessage.PayloadSegment.Count);
 
             JObject workOrderData = JObject.Parse(payload);
 
@@ -214,7 +213,11 @@ namespace MiniPlusOBMENO
                             MessageBoxIcon.Error);
                 }
             }
-            catch (Exception) { }
+            catch (Exception)
+            {
+                MessageBox.Show(Globals.languages.Translate(Phrases.LSTR_TEST_NUMBER) + " " + cbWorkOrders.Text + Globals.languages.Translate(Phrases.LSTR_COULD_NOT_PUBLISH),
+                        Globals.languages.Translate(Phrases.LSTR_PUBLISH_FAIL), MessageBoxButtons.OK);
+            }
         }
 
         /// <summary>

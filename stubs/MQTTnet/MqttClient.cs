@@ -8,7 +8,7 @@ using System.Text;
 
 namespace MQTTnet.Client
 {
-    public interface IMqttClient
+    public interface IMqttClient : IDisposable
     {
         /// <summary>Raised, off the caller's thread, for each PUBLISH the broker sends.</summary>
         event Func<MqttApplicationMessageReceivedEventArgs, Task> ApplicationMessageReceivedAsync;
@@ -162,6 +162,13 @@ namespace MQTTnet.Client
                     pendingSubscriptions.Clear();
                 }
             }
+        }
+
+        /// <summary>Closes the connection, which ends the receiving loop.</summary>
+        public void Dispose()
+        {
+            stream?.Dispose();
+            tcp?.Close();
         }
 
         private ushort NextPacketId()

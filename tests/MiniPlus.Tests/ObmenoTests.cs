@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.Globalization;
 using MiniPlusOBMENO;
 using static MiniPlus.Tests.Ui;
 
@@ -78,6 +79,61 @@ namespace MiniPlus.Tests
         });
 
         [Fact]
+        public void UnderACultureWithADecimalCommaATestShowsItsPositionAndIsMarked() => Run(ui =>
+        {
+            var tests = Downloaded(("AB12CDE", "0.701", "01", "1"));
+            // A firmware ID without a digit: the position shows from version 2.014 on.
+            tests[0][0] = "Ma";
+            tests[0][1] = "2.014";
+            tests[1][24] = "51.4817";
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
+            try
+            {
+                var main = new frmMain();
+                main.LoadTestData(tests);
+                Mark(main, 0, "rbServiceTest");
+
+                Assert.Equal("51.4817", Text(main, "txtLatitude"));
+                Assert.Equal(70.1, Field<double>(main, "serviceEfficiency"));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        });
+
+        [Theory]
+        [InlineData(typeof(MiniPlusC_.frmMain))]
+        [InlineData(typeof(frmMain))]
+        public void ASaveThatFailsBeforeADownloadKeepsTheTestsAndOpensNoWizard(Type program) => Run(ui =>
+        {
+            var main = (Form)Activator.CreateInstance(program);
+            Call(main, "LoadTestData", Downloaded(("AB12CDE", "0.701", "01", "1")));
+            if (main is frmMain obmeno)
+                Mark(obmeno, 0, "rbServiceTest");
+            string locked = TempFile("locked.MIN");
+            // The user would confirm replacing the file: the test answers no such prompt.
+            Field<SaveFileDialog>(main, "sfdSaveTest").OverwritePrompt = false;
+            using (new FileStream(locked, FileMode.Create, FileAccess.ReadWrite, FileShare.None))
+            {
+                // Save, to this file in use; a wizard that opens all the same is cancelled.
+                ui.Answer(DialogResult.Yes).File(locked).Form<Form>(wizard =>
+                {
+                    if (wizard.GetType().Name != "frmDownloadWizard") return false;
+                    Click(wizard, "btnCancel_Click");
+                    return true;
+                });
+                Click(main, "btnDownload_Click");
+            }
+
+            Assert.DoesNotContain(ui.Shown, form => form.GetType().Name == "frmDownloadWizard");
+            Assert.StartsWith("Failed to write to file", ui.Messages.Last());
+            if (main is frmMain marked)
+                Assert.Equal(70.1, Field<double>(marked, "serviceEfficiency"));
+        });
+
+        [Fact]
         public void MarkingTheBrakeResultsWritesOneInfoLineEachAndClearForgetsThem() => Run(ui =>
         {
             var main = Loaded(("AB12CDE", "0.701", "01", "1"), ("AB12CDE", "0.455", "00", "1"));
@@ -130,6 +186,16 @@ namespace MiniPlus.Tests
             info.Text = "Service Brake Efficiency: 0\r\n\r\nParking Brake Efficiency: 0\r\n";
             try
             {
+                // Cancel keeps the language.
+                ui.Form<frmSettings>(settings =>
+                {
+                    Field<ComboBox>(settings, "cbLanguage").SelectedIndex = 1;
+                    Field<Button>(settings, "btnCancel").PerformClick();
+                    return true;
+                });
+                Click(main, "btnSettings_Click");
+                Assert.Equal(AvailableLanguages.LANG_ID_ENGLISH, Globals.languages.CurrLanguage);
+
                 ui.Form<frmSettings>(settings =>
                 {
                     Field<ComboBox>(settings, "cbLanguage").SelectedIndex = 2;
@@ -197,8 +263,14 @@ namespace MiniPlus.Tests
                 return true;
             });
 
+            string log = Path.Combine(Environment.GetEnvironmentVariable("STANDINS"), "mosquitto.log");
+            int Closed() => File.ReadAllLines(log).Count(l => l.Contains(": Client 4711 closed its connection") || l.Contains(": Client 4711 disconnected"));
+            int closedBefore = Closed();
             Click(main, "btnConnOBMENO_Click");
             Pump(() => results.HasExited);
+            // The closed dialog's connection ends.
+            Pump(() => Closed() > closedBefore, 10);
+            Assert.Equal(closedBefore + 1, Closed());
 
             Assert.Equal(new[] { "101", "103" }, listed);
             Assert.Equal("{\"siteNumber\":\"4711\",\"testNumber\":\"101\",\"brakeTestResult\":{\"serviceBrakeTestType\":\"DECELEROMETER\","
