@@ -86,7 +86,7 @@ namespace MiniPlusC_
                 value = (Int32?)Microsoft.Win32.Registry.GetValue(keyPath, "UseDeviceUnits", null);
                 if (value != null)
                 {
-                    if ((int)value == 1)
+                    if (value == 1)
                         useMiniUnits = true;
                     else
                         useMiniUnits = false;
@@ -99,9 +99,9 @@ namespace MiniPlusC_
                 value = (Int32?)Microsoft.Win32.Registry.GetValue(keyPath, "OverrideAccelUnit", null);
                 if (value != null)
                 {
-                    if ((int)value == 1)
+                    if (value == 1)
                         accelUnit = "m/s²";
-                    else if ((int)value == 2)
+                    else if (value == 2)
                         accelUnit = "%";
                     else
                         accelUnit = "g";
@@ -114,7 +114,7 @@ namespace MiniPlusC_
                 value = (Int32?)Microsoft.Win32.Registry.GetValue(keyPath, "OverrideImperialMetricUnit", null);
                 if (value != null)
                 {
-                    if ((int)value == 1)
+                    if (value == 1)
                         metric = true;
                     else
                         metric = false;

@@ -427,17 +427,17 @@ namespace MiniPlusC_
                                         // 4 the third and fourth fields.
                                         if (i == 0)
                                         {
-                                            date = testinfo[j][i].ToString();
+                                            date = testinfo[j][i];
                                             dgvTests.Rows[j - 1].Cells[i].Value = false;
                                             dgvTests.Rows[j - 1].Cells[i + 1].Value = j;
                                         }
                                         else if (i == 1)
                                         {
-                                            dgvTests.Rows[j - 1].Cells[i + 1].Value = date + " " + testinfo[j][i].ToString();
+                                            dgvTests.Rows[j - 1].Cells[i + 1].Value = date + " " + testinfo[j][i];
                                         }
                                         else
                                         {
-                                            dgvTests.Rows[j - 1].Cells[i + 1].Value = testinfo[j][i].ToString();
+                                            dgvTests.Rows[j - 1].Cells[i + 1].Value = testinfo[j][i];
                                         }
                                     }
                                 }
@@ -735,13 +735,12 @@ namespace MiniPlusC_
                     Globals.SaveSettings();
                     // The list download runs on its own foreground thread. It switches pages
                     // itself when the list is in, since Next is disabled on the waiting page.
-                    Thread tt = new Thread(() =>
+                    worker = new Thread(() =>
                     {
                         DownloadTestList();
                     });
 
-                    tt.Start();
-                    worker = tt;
+                    worker.Start();
                     tabDlWiz.SelectedIndex = 2;
                 }
                 else
@@ -759,12 +758,11 @@ namespace MiniPlusC_
                 tabDlWiz.SelectedIndex = 4;
                 // The download thread posts the summary page when it finishes, while Next stays
                 // disabled on the progress page.
-                Thread tt = new Thread(() =>
+                worker = new Thread(() =>
                 {
                     DownloadSelectedTests();
                 });
-                tt.Start();
-                worker = tt;
+                worker.Start();
             }
             else if (tabDlWiz.SelectedIndex == 4)
             {

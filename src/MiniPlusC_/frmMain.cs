@@ -48,10 +48,10 @@ namespace MiniPlusC_
             zgGraph.GraphPane.XAxis.MajorGrid.IsVisible = true;
             zgGraph.GraphPane.YAxis.MinorGrid.IsVisible = true;
             zgGraph.GraphPane.YAxis.MajorGrid.IsVisible = true;
-            zgGraph.GraphPane.XAxis.MinorGrid.DashOff = (float)0;
-            zgGraph.GraphPane.XAxis.MajorGrid.DashOff = (float)0;
-            zgGraph.GraphPane.YAxis.MinorGrid.DashOff = (float)0;
-            zgGraph.GraphPane.YAxis.MajorGrid.DashOff = (float)0;
+            zgGraph.GraphPane.XAxis.MinorGrid.DashOff = 0;
+            zgGraph.GraphPane.XAxis.MajorGrid.DashOff = 0;
+            zgGraph.GraphPane.YAxis.MinorGrid.DashOff = 0;
+            zgGraph.GraphPane.YAxis.MajorGrid.DashOff = 0;
 
             // Load settings
             Globals.LoadSettings();
@@ -293,8 +293,7 @@ namespace MiniPlusC_
 
             // Load time increment between samples
             string fwVer = testList[0][1];
-            float dummy;
-            while (!float.TryParse(fwVer, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dummy))
+            while (!float.TryParse(fwVer, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out _))
             {
                 fwVer = fwVer.Substring(0, fwVer.Length - 1);
             }
@@ -738,8 +737,7 @@ namespace MiniPlusC_
                         // Samples
                         float delta = 0;
                         string fwVer = "";
-                        float dummy;
-                        if (float.TryParse(testList[0][1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dummy))
+                        if (float.TryParse(testList[0][1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out _))
                         {
                             fwVer = testList[0][1];
                         }
@@ -747,7 +745,7 @@ namespace MiniPlusC_
                         {
                             // Parts are cut at the last dot until the rest parses: 2.1.6.37 gives 2.1.
                             fwVer = testList[0][1].Substring(0, testList[0][1].LastIndexOf("."));
-                            while (!float.TryParse(fwVer, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dummy))
+                            while (!float.TryParse(fwVer, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out _))
                                 fwVer = fwVer.Substring(0, fwVer.LastIndexOf("."));
                         }
                         if (testList[0][0].Any(char.IsDigit) || float.Parse(fwVer, System.Globalization.CultureInfo.InvariantCulture) > 1.999)
@@ -1010,10 +1008,10 @@ namespace MiniPlusC_
             temp.GraphPane.XAxis.MajorGrid.IsVisible = true;
             temp.GraphPane.YAxis.MinorGrid.IsVisible = true;
             temp.GraphPane.YAxis.MajorGrid.IsVisible = true;
-            temp.GraphPane.XAxis.MinorGrid.DashOff = (float)0;
-            temp.GraphPane.XAxis.MajorGrid.DashOff = (float)0;
-            temp.GraphPane.YAxis.MinorGrid.DashOff = (float)0;
-            temp.GraphPane.YAxis.MajorGrid.DashOff = (float)0;
+            temp.GraphPane.XAxis.MinorGrid.DashOff = 0;
+            temp.GraphPane.XAxis.MajorGrid.DashOff = 0;
+            temp.GraphPane.YAxis.MinorGrid.DashOff = 0;
+            temp.GraphPane.YAxis.MajorGrid.DashOff = 0;
             temp.GraphPane.Title.Text = "";
             temp.GraphPane.XAxis.Title.Text = Globals.languages.Translate(Phrases.LSTR_TIME_S);
             temp.GraphPane.YAxis.Title.Text = Globals.languages.Translate(Phrases.LSTR_FORWARD_DECELERATION) + " (" + Globals.accelUnit + ")";

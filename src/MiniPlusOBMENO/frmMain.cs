@@ -54,17 +54,17 @@ namespace MiniPlusOBMENO
 
             // Only the top-left 24×24 area of each image is used. Its background colour is made
             // transparent: white for Download and Settings, black for About.
-            Bitmap DownloadBtnBitmap = ((Bitmap)Resources.DownloadButton.Clone(new Rectangle(0, 0, 24, 24), PixelFormat.DontCare));
+            Bitmap DownloadBtnBitmap = (Bitmap)Resources.DownloadButton.Clone(new Rectangle(0, 0, 24, 24), PixelFormat.DontCare);
             DownloadBtnBitmap.MakeTransparent(Color.White);
-            btnDownload.Image = (Image)DownloadBtnBitmap;
+            btnDownload.Image = DownloadBtnBitmap;
 
-            Bitmap SettingsBtnBmp = ((Bitmap)Resources.SetupButton.Clone(new Rectangle(0, 0, 24, 24), PixelFormat.DontCare));
+            Bitmap SettingsBtnBmp = (Bitmap)Resources.SetupButton.Clone(new Rectangle(0, 0, 24, 24), PixelFormat.DontCare);
             SettingsBtnBmp.MakeTransparent(Color.White);
-            btnSettings.Image = (Image)SettingsBtnBmp;
+            btnSettings.Image = SettingsBtnBmp;
 
-            Bitmap AboutBtnBitmap = ((Bitmap)Resources.AboutButton.Clone(new Rectangle(0, 0, 24, 24), PixelFormat.DontCare));
+            Bitmap AboutBtnBitmap = (Bitmap)Resources.AboutButton.Clone(new Rectangle(0, 0, 24, 24), PixelFormat.DontCare);
             AboutBtnBitmap.MakeTransparent(Color.Black);
-            btnAbout.Image = (Image)AboutBtnBitmap;
+            btnAbout.Image = AboutBtnBitmap;
 
             // Settings load before TranslatePage, which reads Globals.languages for the labels.
             Globals.LoadSettings();
@@ -151,7 +151,7 @@ namespace MiniPlusOBMENO
             {
                 // Combo item n shows testList[n + 1], because row 0 is the header. This is why
                 // every per-test read adds 1 to SelectedIndex.
-                cbTests.Items.Add( "Test " + ( i ).ToString( ) + ": " + testList[ i ][ 0 ] + " " + testList[ i ][ 1 ] );
+                cbTests.Items.Add( "Test " + i + ": " + testList[ i ][ 0 ] + " " + testList[ i ][ 1 ] );
             }
 
             txtFirmware.Visible = true;
@@ -375,12 +375,10 @@ namespace MiniPlusOBMENO
             // The version field may carry trailing characters. Characters are dropped from the end
             // until the rest parses in the invariant culture, as the check below, so "2.014b" becomes
             // "2.014".
-            string firmware = testList[ 0 ][ 1 ],
-                   dropDecimals;
+            string firmware = testList[ 0 ][ 1 ];
             while (!float.TryParse(firmware, NumberStyles.Float, CultureInfo.InvariantCulture, out _))
             {
-                dropDecimals = firmware.Substring(0, firmware.Length - 1);
-                firmware = dropDecimals;
+                firmware = firmware.Substring(0, firmware.Length - 1);
             }
             // Coordinates appear in two cases. One is when the firmware ID holds a digit or the
             // version is at least 2.014, and the latitude is nonzero. The other is whenever the
@@ -462,9 +460,9 @@ namespace MiniPlusOBMENO
                             dgvTable.Rows[ j ].Cells[ 3 ].Value = Math.Round( float.Parse( testList[ cbTests.SelectedIndex + 1 ][ i + 2 ] , CultureInfo.InvariantCulture ) * 9.81 , 3 );
                             break;
                         default:
-                            dgvTable.Rows[ j ].Cells[ 1 ].Value = Math.Round( (double)float.Parse( testList[ cbTests.SelectedIndex + 1 ][ i ] , CultureInfo.InvariantCulture ) , 3 );
-                            dgvTable.Rows[ j ].Cells[ 2 ].Value = Math.Round( (double)float.Parse( testList[ cbTests.SelectedIndex + 1 ][ i + 1 ] , CultureInfo.InvariantCulture ) , 3 );
-                            dgvTable.Rows[ j ].Cells[ 3 ].Value = Math.Round( (double)float.Parse( testList[ cbTests.SelectedIndex + 1 ][ i + 2 ] , CultureInfo.InvariantCulture ) , 3 );
+                            dgvTable.Rows[ j ].Cells[ 1 ].Value = Math.Round( float.Parse( testList[ cbTests.SelectedIndex + 1 ][ i ] , CultureInfo.InvariantCulture ) , 3 );
+                            dgvTable.Rows[ j ].Cells[ 2 ].Value = Math.Round( float.Parse( testList[ cbTests.SelectedIndex + 1 ][ i + 1 ] , CultureInfo.InvariantCulture ) , 3 );
+                            dgvTable.Rows[ j ].Cells[ 3 ].Value = Math.Round( float.Parse( testList[ cbTests.SelectedIndex + 1 ][ i + 2 ] , CultureInfo.InvariantCulture ) , 3 );
                             break;
                     }
                 }
@@ -492,7 +490,7 @@ namespace MiniPlusOBMENO
                     // Every line is a label, a tab and a value. The headers and test blocks follow
                     // a fixed order under this format version.
                     writer.WriteLine( "MIN file format version\t" + "1.60" );
-                    writer.WriteLine( "Software version\t" + Globals.softwareVersion.ToString( ) );
+                    writer.WriteLine( "Software version\t" + Globals.softwareVersion );
                     writer.WriteLine( "Firmware ID\t" + testList[ 0 ][ 0 ] );
                     writer.WriteLine( "Firmware version\t" + testList[ 0 ][ 1 ] );
                     writer.WriteLine( "Firmware version suffix\t" + testList[ 0 ][ 2 ] );
@@ -849,7 +847,7 @@ namespace MiniPlusOBMENO
                     }
                     // The unmarked brake is passed as -1, so the receiving form can tell which
                     // results exist.
-                    frmOBMENO frmOBMENO = new frmOBMENO(rego, lines, pem, serviceEfficiency, parkingEfficiency);
+                    new frmOBMENO(rego, lines, pem, serviceEfficiency, parkingEfficiency);
                 }
             }
             else
@@ -882,7 +880,7 @@ namespace MiniPlusOBMENO
         //=========================================================================
         private void TranslatePage( )
         {
-            Text = "AutoStop Mini+ OBMENO Interface v" + Globals.softwareVersion.ToString( );
+            Text = "AutoStop Mini+ OBMENO Interface v" + Globals.softwareVersion;
             lblSerial.Text = Globals.languages.Translate( Phrases.LSTR_SERIAL_NO ) + ":";
             lblLastCal.Text = Globals.languages.Translate( Phrases.LSTR_CAL_DATE ) + ":";
             lblCalDue.Text = Globals.languages.Translate( Phrases.LSTR_CAL_DUE ) + ":";
