@@ -29,7 +29,7 @@ namespace MiniPlusC_
         const string handshake_Str = ("Ready>" + "\r");
         const string handshakeTestList_Str = ("TESTLIST" + "\r");
         const string handshakeDataLog_Str = ("DATALOG" + "\r");
-        const string handshakeFiremwareUpdate_Str = ("FIRMWAREUPDATE" + "\r");
+        const string handshakeFirmwareUpdate_Str = ("FIRMWAREUPDATE" + "\r");
         /// <summary>
         /// Filled by DownloadSelectedTests and handed to the main form.
         /// </summary>

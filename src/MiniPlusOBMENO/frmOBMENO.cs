@@ -20,7 +20,7 @@ namespace MiniPlusOBMENO
 
         IMqttClient mqttClient;
 
-        public frmOBMENO(string vrn, List<String> certProperies, X509Certificate2 cert, double serviceEfficiency, double parkingEfficiency)
+        public frmOBMENO(string vrn, List<String> certProperties, X509Certificate2 cert, double serviceEfficiency, double parkingEfficiency)
         {
             InitializeComponent();
 
@@ -48,13 +48,13 @@ namespace MiniPlusOBMENO
             }
 
             rego = vrn;
-            certificateProperties = certProperies;
+            certificateProperties = certProperties;
             certificate = cert;
 
             mqttClient = mqttFactory.CreateMqttClient();
 
             Translate();
-            SubsribeOBMENO();
+            SubscribeOBMENO();
         }
 
         /// <summary>
@@ -62,7 +62,7 @@ namespace MiniPlusOBMENO
         /// The dialog opens later, and only if connecting did not throw. Otherwise the form is
         /// closed without being shown.
         /// </summary>
-        private async void SubsribeOBMENO()
+        private async void SubscribeOBMENO()
         {
             try
             {
