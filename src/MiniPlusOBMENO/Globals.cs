@@ -169,7 +169,7 @@ namespace MiniPlusOBMENO
                 {
                     CommOptions comm = CommOptions.COMM_RS232;
                     // A stored number with no matching name still parses and becomes
-                    // lastConnection. A failed parse gives 0, which is COM_RS232.
+                    // lastConnection. A failed parse gives 0, which is COMM_RS232.
                     Enum.TryParse(data.ToString(), out comm);
                     lastConnection = comm;
                 }

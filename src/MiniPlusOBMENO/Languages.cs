@@ -14,7 +14,7 @@ namespace MiniPlusOBMENO
 public class Languages
 {
     /// <summary>
-    /// Holds the language chosen for the interface. The shown code only stores and returns it;
+    /// Holds the language chosen for the interface. This class only stores and returns it;
     /// nothing here checks that it is a defined AvailableLanguages value.
     /// </summary>
     private AvailableLanguages currLanguage;
