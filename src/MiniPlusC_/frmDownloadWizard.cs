@@ -220,10 +220,12 @@ namespace MiniPlusC_
             {
                 if (!connectionPort.IsOpen)
                 {
-                    // With no method chosen, the rate is set to 1 so the 9600 check below skips
-                    // opening the port. The method still returns true.
+                    // With no method chosen, no port is opened: the user is asked for a method,
+                    // and the wizard stays on the port step.
                     connectionPort.BaudRate = 1;
                 }
+                MessageBox.Show(Globals.languages.Translate(Phrases.LSTR_SELECT_COMM_METHOD));
+                return false;
             }
 
             // Each method keeps its own last port, which step 2 selects again through FindString.
