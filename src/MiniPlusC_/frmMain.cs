@@ -20,11 +20,11 @@ namespace MiniPlusC_
             InitializeComponent();
 
             // Add button images
-            Bitmap myBitmap = (Bitmap)Properties.Resources.DownloadButton.Clone(new Rectangle(0, 0, 24, 24), System.Drawing.Imaging.PixelFormat.DontCare);
+            Bitmap myBitmap = Properties.Resources.DownloadButton.Clone(new Rectangle(0, 0, 24, 24), System.Drawing.Imaging.PixelFormat.DontCare);
             myBitmap.MakeTransparent(Color.White);
             btnDownload.Image = myBitmap;
 
-            myBitmap = (Bitmap)Properties.Resources.OpenButton.Clone(new Rectangle(0, 0, 24, 24), System.Drawing.Imaging.PixelFormat.DontCare);
+            myBitmap = Properties.Resources.OpenButton.Clone(new Rectangle(0, 0, 24, 24), System.Drawing.Imaging.PixelFormat.DontCare);
             myBitmap.MakeTransparent(Color.White);
             btnOpen.Image = myBitmap;
 
@@ -35,11 +35,11 @@ namespace MiniPlusC_
             MakePrintGray();
             btnPrint.Enabled = false;
 
-            myBitmap = (Bitmap)Properties.Resources.SetupButton.Clone(new Rectangle(0, 0, 24, 24), System.Drawing.Imaging.PixelFormat.DontCare);
+            myBitmap = Properties.Resources.SetupButton.Clone(new Rectangle(0, 0, 24, 24), System.Drawing.Imaging.PixelFormat.DontCare);
             myBitmap.MakeTransparent(Color.White);
             btnSettings.Image = myBitmap;
 
-            myBitmap = (Bitmap)Properties.Resources.AboutButton.Clone(new Rectangle(0, 0, 24, 24), System.Drawing.Imaging.PixelFormat.DontCare);
+            myBitmap = Properties.Resources.AboutButton.Clone(new Rectangle(0, 0, 24, 24), System.Drawing.Imaging.PixelFormat.DontCare);
             myBitmap.MakeTransparent(Color.Black);
             btnAbout.Image = myBitmap;
             
@@ -384,7 +384,7 @@ namespace MiniPlusC_
                 {
                     if (k < testList[cbTests.SelectedIndex + 1].Count - 7)
                     {
-                        LineItem lineA = new LineItem("A");
+                        LineItem lineA;
                         switch (accelUnit)
                         {
                             case string unit when unit.Contains("m/s"):
@@ -1040,7 +1040,7 @@ namespace MiniPlusC_
             int j = 0;
             for (int k = 27; k < testList[i].Count - 7; k += 5)
             {
-                LineItem lineA = new LineItem("");
+                LineItem lineA;
 
                 switch (Globals.accelUnit)
                 {
@@ -1092,7 +1092,7 @@ namespace MiniPlusC_
 
         private void MakeSaveGray()
         {
-            Bitmap myBitmap = (Bitmap)Properties.Resources.SaveButton.Clone(new Rectangle(24, 0, 24, 24), System.Drawing.Imaging.PixelFormat.DontCare);
+            Bitmap myBitmap = Properties.Resources.SaveButton.Clone(new Rectangle(24, 0, 24, 24), System.Drawing.Imaging.PixelFormat.DontCare);
             myBitmap.MakeTransparent(Color.White);
             myBitmap.RotateFlip(RotateFlipType.RotateNoneFlipX);
             btnSave.Image = myBitmap;
@@ -1100,7 +1100,7 @@ namespace MiniPlusC_
 
         private void MakeSaveGreen()
         {
-            Bitmap myBitmap = (Bitmap)Properties.Resources.SaveButton.Clone(new Rectangle(0, 0, 24, 24), System.Drawing.Imaging.PixelFormat.DontCare);
+            Bitmap myBitmap = Properties.Resources.SaveButton.Clone(new Rectangle(0, 0, 24, 24), System.Drawing.Imaging.PixelFormat.DontCare);
             myBitmap.MakeTransparent(Color.White);
             myBitmap.RotateFlip(RotateFlipType.RotateNoneFlipX);
             btnSave.Image = myBitmap;
@@ -1108,7 +1108,7 @@ namespace MiniPlusC_
 
         private void MakeExportGray()
         {
-            Bitmap myBitmap = (Bitmap)Properties.Resources.ExportButton.Clone(new Rectangle(24, 0, 24, 24), System.Drawing.Imaging.PixelFormat.DontCare);
+            Bitmap myBitmap = Properties.Resources.ExportButton.Clone(new Rectangle(24, 0, 24, 24), System.Drawing.Imaging.PixelFormat.DontCare);
             myBitmap.MakeTransparent(Color.White);
             myBitmap.RotateFlip(RotateFlipType.RotateNoneFlipX);
             btnExport.Image = myBitmap;
@@ -1116,7 +1116,7 @@ namespace MiniPlusC_
 
         private void MakeExportGreen()
         {
-            Bitmap myBitmap = (Bitmap)Properties.Resources.ExportButton.Clone(new Rectangle(0, 0, 24, 24), System.Drawing.Imaging.PixelFormat.DontCare);
+            Bitmap myBitmap = Properties.Resources.ExportButton.Clone(new Rectangle(0, 0, 24, 24), System.Drawing.Imaging.PixelFormat.DontCare);
             myBitmap.MakeTransparent(Color.White);
             myBitmap.RotateFlip(RotateFlipType.RotateNoneFlipX);
             btnExport.Image = myBitmap;
@@ -1124,7 +1124,7 @@ namespace MiniPlusC_
 
         private void MakePrintGray()
         {
-            Bitmap myBitmap = (Bitmap)Properties.Resources.PrintButton.Clone(new Rectangle(24, 0, 24, 24), System.Drawing.Imaging.PixelFormat.DontCare);
+            Bitmap myBitmap = Properties.Resources.PrintButton.Clone(new Rectangle(24, 0, 24, 24), System.Drawing.Imaging.PixelFormat.DontCare);
             myBitmap.MakeTransparent(Color.White);
             myBitmap.RotateFlip(RotateFlipType.RotateNoneFlipX);
             btnPrint.Image = myBitmap;
@@ -1132,7 +1132,7 @@ namespace MiniPlusC_
 
         private void MakePrintGreen()
         {
-            Bitmap myBitmap = (Bitmap)Properties.Resources.PrintButton.Clone(new Rectangle(0, 0, 24, 24), System.Drawing.Imaging.PixelFormat.DontCare);
+            Bitmap myBitmap = Properties.Resources.PrintButton.Clone(new Rectangle(0, 0, 24, 24), System.Drawing.Imaging.PixelFormat.DontCare);
             myBitmap.MakeTransparent(Color.White);
             myBitmap.RotateFlip(RotateFlipType.RotateNoneFlipX);
             btnPrint.Image = myBitmap;
@@ -1242,7 +1242,7 @@ namespace MiniPlusC_
             {
                 for (int cp = content[i] + rand; cp > 0; cp = (cp - cp % 26) / 26)
                 {
-                    sb.Append((char)(97 + (ushort)(cp % 26)));
+                    sb.Append((char)(97 + cp % 26));
                 }
                 sb.Append((char)(65 + rnd.Next(26)));
             }
@@ -1285,7 +1285,7 @@ namespace MiniPlusC_
                 }
                 else
                 {
-                    cds = (int)(content[i] - 'a');
+                    cds = content[i] - 'a';
                     i++;
                     if (content.Length - 1 < i)
                     {
@@ -1294,7 +1294,7 @@ namespace MiniPlusC_
 
                     if (content[i] >= 'a' && content[i] <= 'z')
                     {
-                        cds = cds + (((int)content[i] - 97) * 26);
+                        cds = cds + ((content[i] - 97) * 26);
                         i++;
                     }
                 }

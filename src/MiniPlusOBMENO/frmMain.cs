@@ -54,15 +54,15 @@ namespace MiniPlusOBMENO
 
             // Only the top-left 24×24 area of each image is used. Its background colour is made
             // transparent: white for Download and Settings, black for About.
-            Bitmap DownloadBtnBitmap = (Bitmap)Resources.DownloadButton.Clone(new Rectangle(0, 0, 24, 24), PixelFormat.DontCare);
+            Bitmap DownloadBtnBitmap = Resources.DownloadButton.Clone(new Rectangle(0, 0, 24, 24), PixelFormat.DontCare);
             DownloadBtnBitmap.MakeTransparent(Color.White);
             btnDownload.Image = DownloadBtnBitmap;
 
-            Bitmap SettingsBtnBmp = (Bitmap)Resources.SetupButton.Clone(new Rectangle(0, 0, 24, 24), PixelFormat.DontCare);
+            Bitmap SettingsBtnBmp = Resources.SetupButton.Clone(new Rectangle(0, 0, 24, 24), PixelFormat.DontCare);
             SettingsBtnBmp.MakeTransparent(Color.White);
             btnSettings.Image = SettingsBtnBmp;
 
-            Bitmap AboutBtnBitmap = (Bitmap)Resources.AboutButton.Clone(new Rectangle(0, 0, 24, 24), PixelFormat.DontCare);
+            Bitmap AboutBtnBitmap = Resources.AboutButton.Clone(new Rectangle(0, 0, 24, 24), PixelFormat.DontCare);
             AboutBtnBitmap.MakeTransparent(Color.Black);
             btnAbout.Image = AboutBtnBitmap;
 
@@ -637,10 +637,9 @@ namespace MiniPlusOBMENO
             // Nothing happens until tests are loaded and one of the two brake types is chosen.
             if ( cbTests.Items.Count > 0 && ( rbServiceTest.Checked || rbParkingBrake.Checked ) )
             {
-                float efficiency;
                 // The test is marked only when field 17 parses as a number, in the invariant
                 // culture as the device writes it. The value recorded still comes from field 6.
-                if (float.TryParse(testList[cbTests.SelectedIndex + 1][17], NumberStyles.Float, CultureInfo.InvariantCulture, out efficiency))
+                if (float.TryParse(testList[cbTests.SelectedIndex + 1][17], NumberStyles.Float, CultureInfo.InvariantCulture, out _))
                 {
                     if (rbServiceTest.Checked)
                     {
