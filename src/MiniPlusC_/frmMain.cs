@@ -12,7 +12,7 @@ namespace MiniPlusC_
         // Variables
         private bool dataUnsaved;
         private List<List<string>> testList = new();
-        private int i = 1;
+        private int currPage = 1;
         private int maxLabelWidth;
 
         public frmMain()
@@ -847,11 +847,11 @@ namespace MiniPlusC_
             maxLabelWidth = maxLabelWidth + 25;
 
             // Start page counter
-            i = 1;
+            currPage = 1;
 
             if (pdPrint.ShowDialog() == DialogResult.OK)
             {
-                i = pdPrint.PrinterSettings.FromPage;
+                currPage = pdPrint.PrinterSettings.FromPage;
                 pd.Print();
             }
         }
@@ -874,7 +874,7 @@ namespace MiniPlusC_
             ev.Graphics.DrawImage(logo, new Point(Convert.ToInt32(ev.PageSettings.PaperSize.Width - leftMargin - Properties.Resources.Melvezo_Logo.Width / 6), Convert.ToInt32(vertPos)));
             ev.Graphics.DrawString("AutoStop Mini+ Data Logger", new System.Drawing.Font("Arial", 14, System.Drawing.FontStyle.Bold), Brushes.Black, leftMargin, vertPos, new StringFormat());
 
-            if (i > testList.Count)
+            if (currPage > testList.Count)
                 return;
             vertPos = topMargin + (2 * (Font.GetHeight(ev.Graphics) + 5));
             ev.Graphics.DrawString(Globals.languages.Translate(Phrases.LSTR_SERIAL_NO) + ":", new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin, vertPos, new StringFormat());
@@ -897,27 +897,27 @@ namespace MiniPlusC_
 
             vertPos = topMargin + (8 * (Font.GetHeight(ev.Graphics) + 5));
             ev.Graphics.DrawString(Globals.languages.Translate(Phrases.LSTR_TEST_DATE_TIME) + ":", new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin, vertPos, new StringFormat());
-            ev.Graphics.DrawString(testList[i][0] + " " + testList[i][1], new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
+            ev.Graphics.DrawString(testList[currPage][0] + " " + testList[currPage][1], new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
 
             vertPos = topMargin + (9 * (Font.GetHeight(ev.Graphics) + 5));
             ev.Graphics.DrawString(Globals.languages.Translate(Phrases.LSTR_EXAMINER_ID) + ":", new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin, vertPos, new StringFormat());
-            ev.Graphics.DrawString(testList[i][2], new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
+            ev.Graphics.DrawString(testList[currPage][2], new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
 
             vertPos = topMargin + (10 * (Font.GetHeight(ev.Graphics) + 5));
             ev.Graphics.DrawString(Globals.languages.Translate(Phrases.LSTR_CUSTOMER_NAME) + ":", new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin, vertPos, new StringFormat());
-            ev.Graphics.DrawString(testList[i][3], new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
+            ev.Graphics.DrawString(testList[currPage][3], new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
 
             vertPos = topMargin + (11 * (Font.GetHeight(ev.Graphics) + 5));
             ev.Graphics.DrawString(Globals.languages.Translate(Phrases.LSTR_VEHICLE_REGISTRATION) + ":", new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin, vertPos, new StringFormat());
-            ev.Graphics.DrawString(testList[i][4], new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
+            ev.Graphics.DrawString(testList[currPage][4], new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
 
             vertPos = topMargin + (12 * (Font.GetHeight(ev.Graphics) + 5));
             ev.Graphics.DrawString(Globals.languages.Translate(Phrases.LSTR_VEHICLE_TYPE) + ":", new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin, vertPos, new StringFormat());
-            if (testList[i][20] == "0")
+            if (testList[currPage][20] == "0")
             {
                 ev.Graphics.DrawString(Globals.languages.Translate(Phrases.LSTR_UNKNOWN_VEHICLE), new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
             }
-            else if (testList[i][20] == "2")
+            else if (testList[currPage][20] == "2")
             {
                 ev.Graphics.DrawString(Globals.languages.Translate(Phrases.LSTR_HEAVY_VEHICLE), new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
             }
@@ -932,13 +932,13 @@ namespace MiniPlusC_
             switch (Globals.accelUnit)
             {
                 case string unit when unit.Contains("m/s"):
-                    ev.Graphics.DrawString(((float.Parse(testList[i][5], System.Globalization.CultureInfo.InvariantCulture)) * 9.81).ToString("F") + " " + Globals.accelUnit, new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
+                    ev.Graphics.DrawString(((float.Parse(testList[currPage][5], System.Globalization.CultureInfo.InvariantCulture)) * 9.81).ToString("F") + " " + Globals.accelUnit, new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
                     break;
                 case "%":
-                    ev.Graphics.DrawString(((float.Parse(testList[i][5], System.Globalization.CultureInfo.InvariantCulture)) * 100).ToString("F") + " " + Globals.accelUnit, new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
+                    ev.Graphics.DrawString(((float.Parse(testList[currPage][5], System.Globalization.CultureInfo.InvariantCulture)) * 100).ToString("F") + " " + Globals.accelUnit, new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
                     break;
                 default:
-                    ev.Graphics.DrawString(((float.Parse(testList[i][5], System.Globalization.CultureInfo.InvariantCulture))).ToString("F") + " " + Globals.accelUnit, new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
+                    ev.Graphics.DrawString(((float.Parse(testList[currPage][5], System.Globalization.CultureInfo.InvariantCulture))).ToString("F") + " " + Globals.accelUnit, new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
                     break;
             }
 
@@ -947,46 +947,46 @@ namespace MiniPlusC_
             switch (Globals.accelUnit)
             {
                 case string unit when unit.Contains("m/s"):
-                    ev.Graphics.DrawString(((float.Parse(testList[i][6], System.Globalization.CultureInfo.InvariantCulture)) * 9.81).ToString("F") + " " + Globals.accelUnit, new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
+                    ev.Graphics.DrawString(((float.Parse(testList[currPage][6], System.Globalization.CultureInfo.InvariantCulture)) * 9.81).ToString("F") + " " + Globals.accelUnit, new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
                     break;
                 case "%":
-                    ev.Graphics.DrawString(((float.Parse(testList[i][6], System.Globalization.CultureInfo.InvariantCulture)) * 100).ToString("F") + " " + Globals.accelUnit, new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
+                    ev.Graphics.DrawString(((float.Parse(testList[currPage][6], System.Globalization.CultureInfo.InvariantCulture)) * 100).ToString("F") + " " + Globals.accelUnit, new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
                     break;
                 default:
-                    ev.Graphics.DrawString(((float.Parse(testList[i][6], System.Globalization.CultureInfo.InvariantCulture))).ToString("F") + " " + Globals.accelUnit, new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
+                    ev.Graphics.DrawString(((float.Parse(testList[currPage][6], System.Globalization.CultureInfo.InvariantCulture))).ToString("F") + " " + Globals.accelUnit, new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
                     break;
             }
 
             vertPos = topMargin + (15 * (Font.GetHeight(ev.Graphics) + 5));
             ev.Graphics.DrawString(Globals.languages.Translate(Phrases.LSTR_MFDD) + ":", new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin, vertPos, new StringFormat());
-            if (Globals.metric) ev.Graphics.DrawString((float.Parse(testList[i][11], System.Globalization.CultureInfo.InvariantCulture)).ToString("F") + " m/s²", new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
-            else ev.Graphics.DrawString((float.Parse(testList[i][11], System.Globalization.CultureInfo.InvariantCulture)).ToString("F") + " m/s²", new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
+            if (Globals.metric) ev.Graphics.DrawString((float.Parse(testList[currPage][11], System.Globalization.CultureInfo.InvariantCulture)).ToString("F") + " m/s²", new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
+            else ev.Graphics.DrawString((float.Parse(testList[currPage][11], System.Globalization.CultureInfo.InvariantCulture)).ToString("F") + " m/s²", new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
 
             vertPos = topMargin + (16 * (Font.GetHeight(ev.Graphics) + 5));
             ev.Graphics.DrawString(Globals.languages.Translate(Phrases.LSTR_SPEED) + ":", new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin, vertPos, new StringFormat());
-            if (Globals.metric) ev.Graphics.DrawString((float.Parse(testList[i][12], System.Globalization.CultureInfo.InvariantCulture)).ToString("F") + " km/h", new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
-            else ev.Graphics.DrawString(((float.Parse(testList[i][12], System.Globalization.CultureInfo.InvariantCulture)) / 1.609344).ToString("F") + " mph", new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
+            if (Globals.metric) ev.Graphics.DrawString((float.Parse(testList[currPage][12], System.Globalization.CultureInfo.InvariantCulture)).ToString("F") + " km/h", new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
+            else ev.Graphics.DrawString(((float.Parse(testList[currPage][12], System.Globalization.CultureInfo.InvariantCulture)) / 1.609344).ToString("F") + " mph", new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
 
             vertPos = topMargin + (17 * (Font.GetHeight(ev.Graphics) + 5));
             ev.Graphics.DrawString(Globals.languages.Translate(Phrases.LSTR_STOPPING_DISTANCE) + ":", new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin, vertPos, new StringFormat());
-            if (Globals.metric) ev.Graphics.DrawString((float.Parse(testList[i][13], System.Globalization.CultureInfo.InvariantCulture)).ToString("F") + " m", new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
-            else ev.Graphics.DrawString(((float.Parse(testList[i][13], System.Globalization.CultureInfo.InvariantCulture)) / 0.3048).ToString("F") + " ft", new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
+            if (Globals.metric) ev.Graphics.DrawString((float.Parse(testList[currPage][13], System.Globalization.CultureInfo.InvariantCulture)).ToString("F") + " m", new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
+            else ev.Graphics.DrawString(((float.Parse(testList[currPage][13], System.Globalization.CultureInfo.InvariantCulture)) / 0.3048).ToString("F") + " ft", new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
 
             vertPos = topMargin + (18 * (Font.GetHeight(ev.Graphics) + 5));
             ev.Graphics.DrawString(Globals.languages.Translate(Phrases.LSTR_SIDE_SHIFT) + ":", new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin, vertPos, new StringFormat());
             if (Globals.metric)
             {
-                if (float.Parse(testList[i][14], System.Globalization.CultureInfo.InvariantCulture) < 0) ev.Graphics.DrawString((float.Parse(testList[i][14], System.Globalization.CultureInfo.InvariantCulture)).ToString("F") + " m " + Globals.languages.Translate(Phrases.LSTR_RIGHT), new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
-                else ev.Graphics.DrawString((float.Parse(testList[i][14], System.Globalization.CultureInfo.InvariantCulture)).ToString("F") + " m " + Globals.languages.Translate(Phrases.LSTR_LEFT), new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
+                if (float.Parse(testList[currPage][14], System.Globalization.CultureInfo.InvariantCulture) < 0) ev.Graphics.DrawString((float.Parse(testList[currPage][14], System.Globalization.CultureInfo.InvariantCulture)).ToString("F") + " m " + Globals.languages.Translate(Phrases.LSTR_RIGHT), new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
+                else ev.Graphics.DrawString((float.Parse(testList[currPage][14], System.Globalization.CultureInfo.InvariantCulture)).ToString("F") + " m " + Globals.languages.Translate(Phrases.LSTR_LEFT), new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
             } else
             {
-                if (float.Parse(testList[i][14], System.Globalization.CultureInfo.InvariantCulture) < 0) ev.Graphics.DrawString(((float.Parse(testList[i][14], System.Globalization.CultureInfo.InvariantCulture)) / 0.3048).ToString("F") + " ft " + Globals.languages.Translate(Phrases.LSTR_RIGHT), new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
-                else ev.Graphics.DrawString(((float.Parse(testList[i][14], System.Globalization.CultureInfo.InvariantCulture)) / 0.3048).ToString("F") + " ft " + Globals.languages.Translate(Phrases.LSTR_LEFT), new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
+                if (float.Parse(testList[currPage][14], System.Globalization.CultureInfo.InvariantCulture) < 0) ev.Graphics.DrawString(((float.Parse(testList[currPage][14], System.Globalization.CultureInfo.InvariantCulture)) / 0.3048).ToString("F") + " ft " + Globals.languages.Translate(Phrases.LSTR_RIGHT), new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
+                else ev.Graphics.DrawString(((float.Parse(testList[currPage][14], System.Globalization.CultureInfo.InvariantCulture)) / 0.3048).ToString("F") + " ft " + Globals.languages.Translate(Phrases.LSTR_LEFT), new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
             }
 
             vertPos = topMargin + (19 * (Font.GetHeight(ev.Graphics) + 5));
             ev.Graphics.DrawString(Globals.languages.Translate(Phrases.LSTR_TEST_DURATION) + ":", new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin, vertPos, new StringFormat());
-            ev.Graphics.DrawString((float.Parse(testList[i][16], System.Globalization.CultureInfo.InvariantCulture)).ToString("F") + " s", new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
+            ev.Graphics.DrawString((float.Parse(testList[currPage][16], System.Globalization.CultureInfo.InvariantCulture)).ToString("F") + " s", new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
 
             vertPos = topMargin + (20 * (Font.GetHeight(ev.Graphics) + 5));
             ev.Graphics.DrawString(Globals.languages.Translate(Phrases.LSTR_LATITUDE) + ":", new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin, vertPos, new StringFormat());
@@ -997,7 +997,7 @@ namespace MiniPlusC_
             ev.Graphics.DrawString("", new System.Drawing.Font("Arial", 11, System.Drawing.FontStyle.Regular), Brushes.Black, leftMargin + maxLabelWidth, vertPos, new StringFormat());
 
             vertPos = ev.PageSettings.PaperSize.Height - 20;
-            ev.Graphics.DrawString(Globals.languages.Translate(Phrases.LSTR_PAGE) + " " + (i - pdPrint.PrinterSettings.FromPage + 1), new System.Drawing.Font("Arial", 7, System.Drawing.FontStyle.Regular), Brushes.Black, ev.PageSettings.PaperSize.Width - 60, vertPos, new StringFormat());
+            ev.Graphics.DrawString(Globals.languages.Translate(Phrases.LSTR_PAGE) + " " + (currPage - pdPrint.PrinterSettings.FromPage + 1), new System.Drawing.Font("Arial", 7, System.Drawing.FontStyle.Regular), Brushes.Black, ev.PageSettings.PaperSize.Width - 60, vertPos, new StringFormat());
 
             vertPos = topMargin + (22 * (Font.GetHeight(ev.Graphics) + 5));
 
@@ -1038,20 +1038,20 @@ namespace MiniPlusC_
                 delta = 0.01F;
             }
             int j = 0;
-            for (int k = 27; k < testList[i].Count - 7; k += 5)
+            for (int k = 27; k < testList[currPage].Count - 7; k += 5)
             {
                 LineItem lineA;
 
                 switch (Globals.accelUnit)
                 {
                     case string unit when unit.Contains("m/s"):
-                        lineA = temp.GraphPane.AddCurve("", new double[] { delta * j, delta * (j + 1) }, new double[] { double.Parse(testList[i][k], System.Globalization.CultureInfo.InvariantCulture) * 9.81, double.Parse(testList[i][k + 5], System.Globalization.CultureInfo.InvariantCulture) * 9.81 }, System.Drawing.Color.DarkBlue);
+                        lineA = temp.GraphPane.AddCurve("", new double[] { delta * j, delta * (j + 1) }, new double[] { double.Parse(testList[currPage][k], System.Globalization.CultureInfo.InvariantCulture) * 9.81, double.Parse(testList[currPage][k + 5], System.Globalization.CultureInfo.InvariantCulture) * 9.81 }, System.Drawing.Color.DarkBlue);
                         break;
                     case "%":
-                        lineA = temp.GraphPane.AddCurve("", new double[] { delta * j, delta * (j + 1) }, new double[] { double.Parse(testList[i][k], System.Globalization.CultureInfo.InvariantCulture) * 100, double.Parse(testList[i][k + 5], System.Globalization.CultureInfo.InvariantCulture) * 100 }, System.Drawing.Color.DarkBlue);
+                        lineA = temp.GraphPane.AddCurve("", new double[] { delta * j, delta * (j + 1) }, new double[] { double.Parse(testList[currPage][k], System.Globalization.CultureInfo.InvariantCulture) * 100, double.Parse(testList[currPage][k + 5], System.Globalization.CultureInfo.InvariantCulture) * 100 }, System.Drawing.Color.DarkBlue);
                         break;
                     default:
-                        lineA = temp.GraphPane.AddCurve("", new double[] { delta * j, delta * (j + 1) }, new double[] { double.Parse(testList[i][k], System.Globalization.CultureInfo.InvariantCulture), double.Parse(testList[i][k + 5], System.Globalization.CultureInfo.InvariantCulture) }, System.Drawing.Color.DarkBlue);
+                        lineA = temp.GraphPane.AddCurve("", new double[] { delta * j, delta * (j + 1) }, new double[] { double.Parse(testList[currPage][k], System.Globalization.CultureInfo.InvariantCulture), double.Parse(testList[currPage][k + 5], System.Globalization.CultureInfo.InvariantCulture) }, System.Drawing.Color.DarkBlue);
                         break;
                 }
 
@@ -1067,9 +1067,9 @@ namespace MiniPlusC_
             ev.Graphics.DrawImage(temp.MasterPane.GetImage(), new Point(Convert.ToInt32(leftMargin), Convert.ToInt32(vertPos) + 8));
 
             // more pages please
-            if (i < testList.Count - 1 && (i < pdPrint.PrinterSettings.ToPage))
+            if (currPage < testList.Count - 1 && (currPage < pdPrint.PrinterSettings.ToPage))
             {
-                i++;
+                currPage++;
                 ev.HasMorePages = true;
                 return;
             } else {
